@@ -1,0 +1,9 @@
+using UnityEngine;
+using NortaLix;
+
+/// <summary>
+/// Empty marker behaviour.
+/// </summary>
+public class BulletSelectNameText : MyBehavier
+{
+}

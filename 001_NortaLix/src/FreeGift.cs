@@ -1,0 +1,69 @@
+using UnityEngine;
+using System;
+
+public static class FreeGift
+{
+
+    public static TimeSpan[] TimeLengthPrefab = new TimeSpan[]
+    {
+        new TimeSpan(0,10,0),
+        new TimeSpan(0,30,0),
+        new TimeSpan(1,0,0),
+        new TimeSpan(2,0,0),
+        new TimeSpan(12,0,0),
+
+    };
+
+    public static TimeSpan TimeLengthFromLastGiftGet {
+        get {
+            return DateTime.Now - DateTime.Parse(Archive.LastFreeGiftGetTime);
+        }
+    }
+
+    public static TimeSpan LeftTimeToNextGift {
+        get {
+            return TimeLengthPrefab[Mathf.Min(4, Archive.FreeGiftGetCount)] - TimeLengthFromLastGiftGet;
+        }
+    }
+
+    public static float CurntGiftValue {
+        get {
+            float uu = 0f;
+            switch (Archive.FreeGiftGetCount)
+            {
+                case 0:
+                    uu = 200 + UnityEngine.Random.Range(0, 100);
+                    break;
+
+                case 1:
+                    uu = 250 + UnityEngine.Random.Range(0, 100);
+                    break;
+
+                case 2:
+                    uu = 300 + UnityEngine.Random.Range(0, 100);
+                    break;
+
+                case 3:
+                    uu = 350 + UnityEngine.Random.Range(0, 100);
+                    break;
+
+                case 4:
+                    uu = 400 + UnityEngine.Random.Range(0, 100);
+                    break;
+
+                default:
+                    uu = 200 + UnityEngine.Random.Range(0, 300);
+                    break;
+            }
+            return uu;
+        }
+    }
+
+    public static float OpenGift() {
+        float count = CurntGiftValue;
+        Archive.FreeGiftGetCount++;
+        Archive.LastFreeGiftGetTime = DateTime.Now.ToString();
+        return count;
+    }
+
+}

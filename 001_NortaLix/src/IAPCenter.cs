@@ -1,0 +1,8 @@
+using NortaLix;
+using UnityEngine;
+
+/// <summary>
+/// Holds no members.
+/// </summary>
+public class IAPCenter {
+}
