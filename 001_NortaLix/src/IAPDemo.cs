@@ -42,6 +42,7 @@ public class IAPDemo : IStoreListener
     public void OnInitialized(IStoreController controller, IExtensionProvider extensions) {
         m_Controller = controller;
         m_AppleExtensions = extensions.GetExtension<IAppleExtensions>();
+        SoomlaMarketTools.SetProducts(controller.products.all);
         SoomlaAndFacebook.Ins.Init();
         SoomlaAndFacebook.Ins.OnSoomlaStoreInitialized();
 

@@ -1,0 +1,4 @@
+public interface IADS
+{
+    void Show();
+}

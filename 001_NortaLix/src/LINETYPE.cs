@@ -1,0 +1,8 @@
+public enum LINETYPE
+{
+    NORMAL,
+    REDBLOCK,
+    RANDOMCOIN,
+    CHAINBLOCK,
+    FIREWORKS,
+}

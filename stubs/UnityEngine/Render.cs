@@ -1,0 +1,178 @@
+// Stand-in for the Unity engine's rendering, audio, particles and animation: nothing is drawn or
+// played. Materials, meshes, sprites, textures and clips are blank placeholders that keep what is
+// set on them; components keep their settings and count what they were asked to do.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Shader : Object
+    {
+        public static Shader Find(string name) { return new Shader { name = name }; }
+    }
+
+    public class Material : Object
+    {
+        readonly Dictionary<string, object> m_Values = new Dictionary<string, object>();
+        public Shader shader;
+        public Material(Shader shader) { this.shader = shader; }
+        public Material(Material source) { shader = source.shader; name = source.name; m_Values = new Dictionary<string, object>(source.m_Values); }
+        public Material() { }
+        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
+        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+        public void SetFloat(string n, float v) { m_Values[n] = v; }
+        public float GetFloat(string n) { object v; return m_Values.TryGetValue(n, out v) ? (float)v : 0f; }
+        public void SetColor(string n, Color v) { m_Values[n] = v; }
+        public Color GetColor(string n) { object v; return m_Values.TryGetValue(n, out v) ? (Color)v : Color.white; }
+        public void SetTexture(string n, Texture v) { m_Values[n] = v; }
+        public Texture GetTexture(string n) { object v; return m_Values.TryGetValue(n, out v) ? (Texture)v : null; }
+        public void SetVector(string n, Vector4 v) { m_Values[n] = v; }
+    }
+
+    public class Mesh : Object
+    {
+        public Vector3[] vertices = new Vector3[0];
+        public Vector2[] uv = new Vector2[0];
+        public int[] triangles = new int[0];
+        public Color[] colors = new Color[0];
+        public void Clear() { vertices = new Vector3[0]; uv = new Vector2[0]; triangles = new int[0]; colors = new Color[0]; }
+        public void RecalculateNormals() { }
+        public void RecalculateBounds() { }
+    }
+
+    public class Texture : Object
+    {
+        public int width, height;
+    }
+
+    public class Texture2D : Texture
+    {
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
+        public void ReadPixels(Rect source, int destX, int destY) { }
+        public void Apply() { }
+        public byte[] EncodeToPNG() { return new byte[0]; }
+    }
+    public enum TextureFormat { RGB24 = 3, ARGB32 = 5, RGBA32 = 4 }
+
+    public class RenderTexture : Texture
+    {
+        public static RenderTexture active;
+        public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+    }
+
+    public class Sprite : Object
+    {
+        public Texture2D texture;
+        public Rect rect;
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture, rect = rect }; }
+    }
+
+
+    public class Renderer : Component
+    {
+        public bool enabled = true;
+        public Material material, sharedMaterial;
+        public Material[] materials = new Material[0];
+        public int sortingOrder;
+        public string sortingLayerName = "Default";
+    }
+    public class MeshRenderer : Renderer { }
+    public class MeshFilter : Component { public Mesh mesh, sharedMesh; }
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite;
+        public Color color = Color.white;
+    }
+    public enum ParticleSystemRenderMode { Billboard = 0, Stretch = 1, HorizontalBillboard = 2, VerticalBillboard = 3, Mesh = 4, None = 5 }
+    public class ParticleSystemRenderer : Renderer
+    {
+        public ParticleSystemRenderMode renderMode;
+        public Mesh mesh;
+    }
+    public class LineRenderer : Renderer { }
+    public class TrailRenderer : Renderer { public float time = 5f; }
+
+    public class ParticleSystem : Component
+    {
+        public float emissionRate = 10f, startSize = 1f, startRotation, startSpeed = 5f, startLifetime = 5f, duration = 5f;
+        public Color startColor = Color.white;
+        public bool loop = true, playOnAwake = true;
+        public int particleCount { get; private set; }
+        public bool isPlaying { get; private set; }
+        public void Play() { isPlaying = true; }
+        public void Stop() { isPlaying = false; }
+        public void Pause() { isPlaying = false; }
+        public void Clear() { particleCount = 0; }
+        public void Emit(int count) { particleCount += count; }
+    }
+
+    public class AudioClip : Object { public float length; }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1f, pitch = 1f, time;
+        public bool loop, mute, playOnAwake = true;
+        public bool isPlaying { get; private set; }
+        public void Play() { isPlaying = true; time = 0; }
+        public void PlayOneShot(AudioClip c) { }
+        public void Stop() { isPlaying = false; }
+        public void Pause() { isPlaying = false; }
+        public void UnPause() { isPlaying = clip != null || isPlaying; }
+    }
+
+    public class Animator : Behaviour
+    {
+        public float speed = 1f;
+        /// <summary>The triggers and values the scripts set, kept as given.</summary>
+        public readonly List<string> Triggers = new List<string>();
+        public void SetTrigger(string n) { Triggers.Add(n); }
+        public void ResetTrigger(string n) { Triggers.Remove(n); }
+        public void Play(string state) { Triggers.Add(state); }
+        public void SetBool(string n, bool v) { }
+        public void SetInteger(string n, int v) { }
+        public void SetFloat(string n, float v) { }
+    }
+
+    public class Light : Behaviour
+    {
+        public Color color = Color.white;
+        public float intensity = 1f, range = 10f;
+    }
+
+    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+
+    public class Camera : Behaviour
+    {
+        public bool orthographic;
+        public float orthographicSize = 5f, fieldOfView = 60f, depth;
+        public Color backgroundColor = Color.black;
+        public RenderTexture targetTexture;
+        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
+        public int cullingMask = -1;
+        public static Camera main
+        {
+            get { GameObject g = GameObject.FindWithTag("MainCamera"); return g == null ? null : g.GetComponent<Camera>(); }
+        }
+        public int pixelWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
+        public int pixelHeight { get { return targetTexture != null ? targetTexture.height : Screen.height; } }
+        public void Render() { }
+
+        /// <summary>Orthographic (or, plainly, perspective seen as orthographic at fieldOfView) projection looking along +z.</summary>
+        public Vector3 WorldToScreenPoint(Vector3 p)
+        {
+            Vector3 local = Quaternion.Inverse(transform.rotation) * (p - transform.position);
+            float half = orthographic ? orthographicSize : Math.Max(local.z, 0.01f) * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            float aspect = (float)pixelWidth / pixelHeight;
+            return new Vector3((local.x / (half * aspect) + 1f) * 0.5f * pixelWidth, (local.y / half + 1f) * 0.5f * pixelHeight, local.z);
+        }
+        public Vector3 ScreenToWorldPoint(Vector3 s)
+        {
+            float half = orthographic ? orthographicSize : Math.Max(s.z, 0.01f) * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            float aspect = (float)pixelWidth / pixelHeight;
+            Vector3 local = new Vector3((s.x / pixelWidth * 2f - 1f) * half * aspect, (s.y / pixelHeight * 2f - 1f) * half, s.z);
+            return transform.position + transform.rotation * local;
+        }
+    }
+}
