@@ -61,8 +61,8 @@ public class MapData
     }
 
     /// <summary>
-    /// A box fed into a cell. A row in front of the top that gets a box again (a red box left after
-    /// its row cleared) is the top again.
+    /// A box fed into a cell. A row in front of the top that gets a box (a red box left after its
+    /// row cleared, or a missed shot) is the top again, and the check point goes back to it.
     /// </summary>
     public void SetPoint(int cell, int line)
     {
@@ -75,6 +75,7 @@ public class MapData
         if (line < m_Top)
         {
             m_Top = line;
+            ResetNextRightCheckPoint();
         }
     }
 

@@ -76,8 +76,9 @@ public class TimeGiftUI : MyBehavier
         {
             return true;
         }
+        int placeholder = 0;
         m_LeftTimeText.text =
-            string.Format(TextCenter.Ins.FreeGiftLeftTime, FreeGift.LeftTimeToNextGift.Hours.ToString(),
+            string.Format(System.Text.RegularExpressions.Regex.Replace(TextCenter.Ins.FreeGiftLeftTime, "%s", m => "{" + placeholder++ + "}"), FreeGift.LeftTimeToNextGift.Hours.ToString(),
                 FreeGift.LeftTimeToNextGift.Minutes.ToString());
         m_LeftTimeShowAnim.gameObject.SetActive(true);
         m_LeftTimeShowAnim.Show();

@@ -28,6 +28,8 @@ namespace UnityEngine
         public static bool ThrowExceptions;
 
         public static void RegisterScene(string name, Action build) { s_Scenes[name] = build; }
+        /// <summary>Every object of the scene, active or not, and those kept across loads.</summary>
+        public static IEnumerable<GameObject> AllObjects { get { return s_Objects.ToArray(); } }
         public static IEnumerable<string> SceneNames { get { return s_Scenes.Keys; } }
 
         /// <summary>Turns a built object into a prefab: an asset outside the scene that Instantiate clones.</summary>
@@ -239,7 +241,7 @@ namespace UnityEngine
             foreach (Component c in src.m_Components)
                 if (!(c is Transform) && !c.m_Destroyed)
                 {
-                    Component d = (Component)Activator.CreateInstance(c.GetType());
+                    Component d = (Component)Activator.CreateInstance(c.GetType(), true);
                     d.m_GameObject = dst;
                     dst.m_Components.Add(d);
                     map[c] = d;

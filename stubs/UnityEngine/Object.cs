@@ -103,7 +103,7 @@ namespace UnityEngine
 
         public Component AddComponent(Type type)
         {
-            Component c = (Component)Activator.CreateInstance(type);
+            Component c = (Component)Activator.CreateInstance(type, true);
             c.m_GameObject = this;
             m_Components.Add(c);
             if (c is MonoBehaviour && activeInHierarchy && !Engine.s_Loading) Engine.Wake((MonoBehaviour)c);

@@ -72,13 +72,21 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public bool enabled = true;
-        public Material material, sharedMaterial;
+        Material m_Material;
+        /// <summary>As in Unity, reading the material of a renderer without one gives it its own.</summary>
+        public Material material { get { return m_Material ?? (m_Material = new Material()); } set { m_Material = value; } }
+        public Material sharedMaterial { get { return m_Material; } set { m_Material = value; } }
         public Material[] materials = new Material[0];
         public int sortingOrder;
         public string sortingLayerName = "Default";
     }
     public class MeshRenderer : Renderer { }
-    public class MeshFilter : Component { public Mesh mesh, sharedMesh; }
+    public class MeshFilter : Component
+    {
+        Mesh m_Mesh;
+        public Mesh mesh { get { return m_Mesh ?? (m_Mesh = new Mesh()); } set { m_Mesh = value; } }
+        public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; } }
+    }
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite;

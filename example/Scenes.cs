@@ -1,0 +1,373 @@
+// The three scenes the scripts name, built in code as their scene files would be: named objects
+// carrying the game's components, serialized fields set, buttons wired to the scripts' click
+// methods, blank placeholders for art. The objects hold no logic of their own.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using static Example.Builder;
+
+namespace Example
+{
+    public static class Scenes
+    {
+        public static void Register()
+        {
+            Engine.RegisterScene("Menu", Menu);
+            Engine.RegisterScene("Game", Game);
+            Engine.RegisterScene("Teach", Teach);
+        }
+
+        /// <summary>The caption table, shipped beside the build.</summary>
+        static TextAsset LanguageTable()
+        {
+            string file = Path.Combine(AppContext.BaseDirectory, "Resources", "Language.csv");
+            return new TextAsset(File.ReadAllText(file)) { name = "Language" };
+        }
+
+        /// <summary>The objects every scene starts with; the kept ones remove their own copies.</summary>
+        static Transform Common()
+        {
+            Set(Add<TextCenter>("TextCenter"), "m_LanguageCSVFile", LanguageTable());
+            Obj("AdsManager", null, typeof(MyAdsManager));
+            Obj("UmengManager", null, typeof(MyUmengManager));
+            Obj("GoogleAnalytics", null, typeof(MyGoogleAnalytics), typeof(GoogleAnalyticsV4));
+            Obj("SDKInit", null, typeof(SDKInit));
+            Obj("AndroidEscape", null, typeof(AndroidEscape));
+            Obj("ClickSound", null, typeof(ClickSound), typeof(AudioSource));
+            Obj("AudioManager", null, typeof(AudioManager));
+            GameObject camera = Obj("Main Camera", null, new Vector3(0, 10, 3), typeof(Camera));
+            camera.tag = "MainCamera";
+            camera.transform.rotation = Quaternion.Euler(90, 0, 0);
+            return Obj("Canvas", null, typeof(RectTransform)).transform;
+        }
+
+        static void Menu()
+        {
+            Transform canvas = Common();
+            GameObject logo = Obj("Logo", canvas);
+            Label("LogoText", logo.transform, "NortaLix");
+            Transform menu = Obj("Menu", canvas).transform;
+            MenuBulletManager bullets = Add<MenuBulletManager>("MenuBulletManager");
+            bullets.logoObject = logo;
+            bullets.menuObject = menu.gameObject;
+
+            Obj("CoinCount", menu, typeof(Text), typeof(CoinShow));
+            MenuStartButton start = Obj("MenuStart", menu, typeof(MenuStartButton), typeof(AudioSource)).GetComponent<MenuStartButton>();
+            Button("StartButton", menu, start.Click);
+            Button("TeachButton", menu, start.ToTeach);
+            StartButtonMode modes = Add<StartButtonMode>("StartButtonMode", menu);
+            Set(modes, "m_ProModeButton", Button("ProModeButton", menu, start.ProModeClick).gameObject);
+            Set(modes, "m_NewModeButton", Button("NewModeButton", menu, start.NewModeClick).gameObject);
+            Set(modes, "m_UnlockProModeButton", Obj("UnlockProMode", menu));
+            Set(modes, "m_UnlockNewModeButton", Obj("UnlockDeadMode", menu));
+
+            // Options
+            OptionUi option = Add<OptionUi>("OptionUi", menu);
+            Button("OptionButton", menu, option.OptionButtonClick);
+            GameObject panel = Obj("OptionPanel", menu);
+            Set(option, "m_OptionPanelRoot", panel);
+            Button("CloseOptionButton", panel.transform, option.CloseButtonClick);
+            Button("RestorePurchasesButton", panel.transform, option.RestorePurchasesClick);
+            Button("RateUsButton", panel.transform, option.RateUsClick);
+            Button("ContactUsButton", panel.transform, option.ContactUs);
+            Set(option, "m_ContactUsRoot", Obj("ContactUs", panel.transform));
+            Button("CloseContactUsButton", ((GameObject)Get(option, "m_ContactUsRoot")).transform, option.HideContactUs);
+            Button("SoundButton", panel.transform, Obj("Sound", panel.transform, typeof(VoiceSwitch)).GetComponent<VoiceSwitch>().Click);
+            Button("MusicButton", panel.transform, Obj("Music", panel.transform, typeof(TempBGMSwitch)).GetComponent<TempBGMSwitch>().Click);
+            Obj("LanguageShow", panel.transform, typeof(Text), typeof(LanguageShowButton));
+            Button("LanguageButton", panel.transform, option.ShowLanguagePanel);
+            GameObject restored = Obj("PurchasesRestoredPanel", menu);
+            Set(option, "m_PurchasesRestoredPanelRoot", restored);
+            Set(option, "m_PurchasesRestoredPanelText", Label("PurchasesRestoredText", restored.transform).gameObject);
+            Set(option, "m_PurchasesRestoredPanelWait", Obj("Wait", restored.transform, typeof(Text), typeof(WaitText)));
+            Button("ClosePurchasesRestoredButton", restored.transform, option.ClosePurchasesRestoredPanel);
+            LanguagePanel languages = Add<LanguagePanel>("LanguagePanel", menu);
+            Set(option, "m_LanguagePanel", languages.gameObject);
+            foreach (SystemLanguage l in new[] { SystemLanguage.English, SystemLanguage.ChineseSimplified, SystemLanguage.ChineseTraditional, SystemLanguage.Japanese, SystemLanguage.French, SystemLanguage.German, SystemLanguage.Italian, SystemLanguage.Korean, SystemLanguage.Portuguese, SystemLanguage.Russian, SystemLanguage.Spanish })
+                Button("Language" + l, languages.transform, () => languages.LanguageButtonClick((int)l));
+            languages.m_ButtonText = languages.GetComponentsInChildren<Button>(true).Select(b => Label("Text", b.transform, b.name.Substring(8))).ToArray();
+            Add<MenuLanguageSet>("MenuLanguageSet", menu);
+
+            // Sign-in and leaderboard
+            GameObject login = Obj("LoginRow", menu);
+            Button("LoginButton", login.transform, Obj("Login", login.transform, typeof(GooglePlayLoginButton)).GetComponent<GooglePlayLoginButton>().Click);
+
+            // The demo bullets fired behind the menu
+            Guns(null);
+
+            Fill(Engine.AllObjects.ToArray());
+            foreach (GameObject g in new[] { panel, restored, languages.gameObject, (GameObject)Get(option, "m_ContactUsRoot") }) g.SetActive(false);
+        }
+
+        static void Game()
+        {
+            Transform canvas = Common();
+            GameProcess process = Playfield(typeof(GameProcess), typeof(MonsterRoutineManager));
+            Obj("KeyboardInput", null, typeof(KeyboardInput));
+            Obj("PhoneScreenInput", null, typeof(PhoneScreenInput));
+            Obj("TurnBackPause", null, typeof(TurnBackPause));
+            Obj("GamerRobot", null, typeof(GamerRobot));
+            Obj("GameStartTutorial", null, typeof(GameStartTutorial));
+            Fingers(canvas);
+
+            // Round screens
+            Set(process, "m_PauseButton", Button("PauseButton", canvas, process.GamePause).gameObject);
+            GameObject pause = Obj("PauseMenu", canvas, typeof(PauseMenu));
+            Set(process, "m_PauseMenu", pause);
+            Button("ResumeButton", pause.transform, pause.GetComponent<PauseMenu>().Resume);
+            Button("PauseToMenuButton", pause.transform, pause.GetComponent<PauseMenu>().ToMenu);
+            Obj("ScoreShow", canvas, typeof(ScoreShow));
+            Obj("GameText", canvas, typeof(Text), typeof(Outline), typeof(Shadow), typeof(GameText));
+            Obj("TopScore", canvas, typeof(TopScore));
+
+            ContinueCanvas cont = Obj("ContinueCanvas", canvas, typeof(ContinueCanvas)).GetComponent<ContinueCanvas>();
+            Transform contPanel = Obj("ContinuePanel", cont.transform, typeof(RectTransform)).transform;
+            Set(cont, "m_ContinueTrans", contPanel);
+            Set(cont, "m_CoinContinueButton", Button("OneUPButton", contPanel, cont.OneUPClick).transform);
+            Set(cont, "m_CoinContinueText", Label("OneUPPrice", Get(cont, "m_CoinContinueButton") as Transform));
+            Set(cont, "m_ADContinueButton", Button("ADContinueButton", contPanel, cont.ADClick).transform);
+            Button("CloseContinueButton", contPanel, cont.CloseButtonClick);
+            Set(cont, "m_ContinueTitleText", Label("ContinueTitle", contPanel));
+            Obj("CoinRebornButton", contPanel, typeof(CoinRebornButton));
+
+            ResetButton reset = Obj("ResetButtons", canvas, typeof(ResetButton)).GetComponent<ResetButton>();
+            Button("ResetButton", reset.transform, reset.Reset);
+            Button("ToMenuButton", reset.transform, reset.ToMenu);
+            Button("ShareButton", reset.transform, reset.Share);
+            Set(reset, "m_MoreGamesButton", Button("MoreGamesButton", reset.transform, reset.ShowMoreGames).gameObject);
+            Set(reset, "m_NativeShare", Add<NativeShare>("NativeShare"));
+            Obj("GameOverPanelBotton", canvas, typeof(GameOverPanelBotton));
+            Set(process, "m_GameOverBG", Obj("GameOverBG", canvas, typeof(Image), typeof(GameOverBGManager)).GetComponent<GameOverBGManager>());
+            Obj("ProModePanel", canvas, typeof(ProModePanel));
+            Obj("DuanZiAtTop", canvas, typeof(DuanZiAtTop));
+            Obj("ScreenShootCanvas", canvas, typeof(ScreenShootCanvas));
+            Obj("ScreenShootManager", null, typeof(Camera), typeof(ScreenShootManager));
+            SharePanel share = Obj("SharePanel", canvas, typeof(Image), typeof(SharePanel)).GetComponent<SharePanel>();
+            Button("SharePanelShareButton", share.transform, share.Share);
+            Button("SharePanelCloseButton", share.transform, share.Hide);
+            Set(share, "m_InputField", Add<InputField>("ShareMessage", share.transform));
+
+            // Skins
+            BulletSelectButton select = Obj("BulletSelect", canvas, typeof(BulletSelectButton)).GetComponent<BulletSelectButton>();
+            Button("BulletSelectButton", select.transform, select.Click);
+            GameObject selectPanel = Obj("BulletSelectPanel", canvas);
+            Set(select, "m_BulletSelectPanel", selectPanel);
+            UnitSelect units = Obj("UnitSelect", selectPanel.transform, typeof(UnitSelect)).GetComponent<UnitSelect>();
+            Set(units, "m_UnitCount", SoomlaMarketTools.BulletCount + 1);
+            Set(units, "m_ScrollRect", Add<ScrollRect>("BulletScroll", selectPanel.transform));
+            for (int i = -1; i < SoomlaMarketTools.BulletCount; i++)
+                Set(Set(Add<ScrollUnit>("Unit" + i, units.transform), "m_MyIndex", i), "m_UnitSelect", units);
+            BulletConfirmButtom confirm = Obj("BulletConfirm", selectPanel.transform, typeof(BulletConfirmButtom)).GetComponent<BulletConfirmButtom>();
+            Set(confirm, "m_BulletSelectPanel", selectPanel);
+            Button("ConfirmButton", selectPanel.transform, confirm.Click);
+            Set(confirm, "m_BuyWithMoneyButton", Button("BuyWithMoneyButton", selectPanel.transform, confirm.BuyWithMoneyButtonClick).gameObject);
+            Set(confirm, "m_BuyWithMoneyButtonText", Label("BuyWithMoneyPrice", ((GameObject)Get(confirm, "m_BuyWithMoneyButton")).transform));
+            BulletSelectTurnBack back = Obj("BulletSelectTurnBack", selectPanel.transform, typeof(BulletSelectTurnBack)).GetComponent<BulletSelectTurnBack>();
+            Set(back, "m_BulletSelect", selectPanel);
+            Button("BulletSelectTurnBackButton", selectPanel.transform, back.Click);
+
+            // Coin shop and purchases
+            BuyPanelButton buy = Obj("BuyPanelButton", canvas, typeof(BuyPanelButton)).GetComponent<BuyPanelButton>();
+            Set(buy, "m_BuyButton", Button("BuyCoinButton", buy.transform, buy.BuyCoinPanelClick).gameObject);
+            GameObject buyPanel = Obj("BuyPanel", canvas);
+            Set(buy, "m_BuyPanel", buyPanel);
+            Button("CloseBuyPanelButton", buyPanel.transform, buy.CloseBuyPanelButtonClick);
+            BuyUI shop = Obj("BuyUI", buyPanel.transform, typeof(BuyUI)).GetComponent<BuyUI>();
+            Button("Buy1Button", buyPanel.transform, shop.Button_1_Click);
+            Button("Buy2Button", buyPanel.transform, shop.Button_2_Click);
+            Button("Buy4Button", buyPanel.transform, shop.Button_4_Click);
+            Button("Buy8Button", buyPanel.transform, shop.Button_8_Click);
+            Button("RemoveAdsButton", buyPanel.transform, shop.RemoveIntersitialAdsButtonClick);
+            Button("ADCoinsButton", buyPanel.transform, shop.ShowADClick);
+            for (int i = 0; i < 5; i++) Set(Obj("Price" + i, buyPanel.transform, typeof(Text), typeof(BuyPanelPriceShow)).GetComponent<BuyPanelPriceShow>(), "m_Index", i);
+            Obj("CoinCount", canvas, typeof(Text), typeof(CoinShow));
+            GameScenePurchasesRestore restore = Obj("GameScenePurchasesRestore", canvas, typeof(GameScenePurchasesRestore)).GetComponent<GameScenePurchasesRestore>();
+            Button("GameRestoreButton", buyPanel.transform, restore.RestorePurchasesClick);
+            GameObject restored = Obj("GameRestoredPanel", canvas);
+            Set(restore, "m_PurchasesRestoredPanelRoot", restored);
+            Set(restore, "m_PurchasesRestoredPanelText", Label("GameRestoredText", restored.transform).gameObject);
+            Set(restore, "m_PurchasesRestoredPanelWait", Obj("Wait", restored.transform, typeof(Text), typeof(WaitText)));
+            Button("CloseGameRestoreButton", restored.transform, restore.ClosePurchasesRestoredPanel);
+            EntryGiftButton entry = Obj("EntryGiftButton", canvas, typeof(EntryGiftButton)).GetComponent<EntryGiftButton>();
+
+            // After a round
+            RandomToyPanel toy = Obj("RandomToyPanel", canvas, typeof(RandomToyPanel)).GetComponent<RandomToyPanel>();
+            Button("BuyToyButton", toy.transform, toy.BuyTheToyClick);
+            Button("CloseToyButton", toy.transform, toy.CloseButtonClick);
+            TimeGiftUI gift = Obj("TimeGiftUI", canvas, typeof(TimeGiftUI)).GetComponent<TimeGiftUI>();
+            Set(gift, "m_LeftTimeShowAnim", Obj("LeftTime", gift.transform, typeof(LeftToRightShow)).GetComponent<LeftToRightShow>());
+            Set(gift, "m_LeftTimeText", Label("LeftTimeText", ((Component)Get(gift, "m_LeftTimeShowAnim")).transform));
+            Set(gift, "m_FreeGiftAnim", Obj("FreeGiftBanner", gift.transform, typeof(LeftToRightShow)).GetComponent<LeftToRightShow>());
+            Button("FreeGiftButton", ((Component)Get(gift, "m_FreeGiftAnim")).transform, gift.FreeGiftButtonClick);
+            DoubleCoins doubleCoins = Obj("DoubleCoins", canvas, typeof(DoubleCoins)).GetComponent<DoubleCoins>();
+            Set(doubleCoins, "m_Root", Obj("DoubleCoinsPanel", doubleCoins.transform));
+            Button("DoubleCoinsADButton", ((GameObject)Get(doubleCoins, "m_Root")).transform, doubleCoins.ShowADClick);
+            Button("CloseDoubleCoinsButton", ((GameObject)Get(doubleCoins, "m_Root")).transform, doubleCoins.CloseButtonClick);
+            ToyPanelUI toyPanel = Obj("ToyPanelUI", canvas, typeof(ToyPanelUI)).GetComponent<ToyPanelUI>();
+            Obj("ToyPanelContent", toyPanel.transform);
+            Set(toyPanel, "m_ToyClickButton", Button("ToyButton", toyPanel.transform, toyPanel.ToyClick));
+            Set(toyPanel, "m_GoButton", Button("ChangeCardButton", toyPanel.transform, toyPanel.ChangeCardClick).gameObject);
+            Obj("ToyTutorialUI", canvas, typeof(ToyTutorialUI));
+
+            // Rules, recording, leaderboard
+            TutorialPanelButton rules = Obj("TutorialPanelButton", canvas, typeof(TutorialPanelButton)).GetComponent<TutorialPanelButton>();
+            Button("TutorialButton", rules.transform, rules.Click);
+            TutorialCanvas rulesCanvas = Obj("TutorialCanvas", canvas, typeof(TutorialCanvas)).GetComponent<TutorialCanvas>();
+            Set(rulesCanvas, "m_TutorialRoot", Obj("TutorialRoot", rulesCanvas.transform));
+            Set(rulesCanvas, "m_TextArray", Enumerable.Range(0, 6).Select(i => Label("Rule" + i, ((GameObject)Get(rulesCanvas, "m_TutorialRoot")).transform)).ToArray());
+            Button("CloseTutorialButton", ((GameObject)Get(rulesCanvas, "m_TutorialRoot")).transform, rulesCanvas.CloseButtonClick);
+            EverplayUI rec = Obj("EverplayUI", canvas, typeof(EverplayUI)).GetComponent<EverplayUI>();
+            Toggle toggle = Add<Toggle>("RecordToggle", rec.transform);
+            toggle.onValueChanged.AddListener(rec.OnToggleValueChanged);
+            Set(rec, "m_Toggle", toggle);
+            Obj("RECTutorial", canvas, typeof(RECTutorial));
+            Obj("MyEveryplayHudCamera", null, typeof(Camera), typeof(MyEveryplayHudCamera));
+            GameCenterScoreButton board = Obj("GameCenterScoreButton", canvas, typeof(GameCenterScoreButton)).GetComponent<GameCenterScoreButton>();
+            Button("LeaderboardButton", board.transform, board.Click);
+
+            Fill(Engine.AllObjects.ToArray());
+            foreach (GameObject g in new[] { pause, selectPanel, buyPanel, restored }) g.SetActive(false);
+        }
+
+        static void Teach()
+        {
+            Transform canvas = Common();
+            TeachGameProcess process = (TeachGameProcess)Playfield(typeof(TeachGameProcess), typeof(TeachMonsterRoutineManager));
+            Obj("TeachInputCenter", null, typeof(TeachInputCenter));
+            Obj("TeachKeyboardInput", null, typeof(TeachKeyboardInput));
+            Fingers(canvas);
+            Set(Obj("TeachText", canvas, typeof(TeachText)).GetComponent<TeachText>(), "m_Text", Label("TeachCaption", canvas));
+            TeachLessonChange lessons = Obj("TeachLessonChange", canvas, typeof(TeachLessonChange)).GetComponent<TeachLessonChange>();
+            Set(lessons, "m_Magier", Obj("Magier", canvas, typeof(Image), typeof(MagierManager)).GetComponent<MagierManager>());
+            Set(lessons, "m_RightArrow", Button("NextLessonButton", canvas, lessons.NextLesson).gameObject);
+            Set(lessons, "m_LeftArrow", Button("PreLessonButton", canvas, lessons.PreLesson).gameObject);
+            Set(process, "m_PauseButton", Button("PauseButton", canvas, process.GamePause).gameObject);
+            GameObject pause = Obj("PauseMenu", canvas, typeof(PauseMenu));
+            Set(process, "m_PauseMenu", pause);
+            Button("ResumeButton", pause.transform, pause.GetComponent<PauseMenu>().Resume);
+            Button("PauseToMenuButton", pause.transform, pause.GetComponent<PauseMenu>().ToMenu);
+            Obj("ScoreShow", canvas, typeof(ScoreShow));
+            Obj("TopScore", canvas, typeof(TopScore));
+            Obj("GameOverPanelBotton", canvas, typeof(GameOverPanelBotton));
+            ResetButton reset = Obj("ResetButtons", canvas, typeof(ResetButton)).GetComponent<ResetButton>();
+            Set(reset, "m_NativeShare", Add<NativeShare>("NativeShare"));
+            Fill(Engine.AllObjects.ToArray());
+            pause.SetActive(false);
+        }
+
+        /// <summary>The finger hint: a tapping and a sliding finger over each lane.</summary>
+        static void Fingers(Transform canvas)
+        {
+            YourFinger finger = Add<YourFinger>("YourFinger", canvas);
+            Set(finger, "m_TouchFingers", Enumerable.Range(0, 4).Select(i => Label("TapFinger" + i, finger.transform, "tap here")).Select(t => t.gameObject).ToArray());
+            Set(finger, "m_SlideFingers", Enumerable.Range(0, 4).Select(i => Label("SlideFinger" + i, finger.transform, "slide up here")).Select(t => t.gameObject).ToArray());
+            foreach (Transform t in finger.transform) t.gameObject.SetActive(false);
+        }
+
+        const int LINES = 20;
+
+        /// <summary>
+        /// The play field, seen from above: guns at z 0 fire along +z into four lanes; the rows of
+        /// four boxes ride on the bottom, which the speed manager drives towards the top wall; the
+        /// wall moves between z 4 and z 2.2; the death line lies across the lanes at z 1.2, and the
+        /// line end (where passed rows are recycled) just behind it. The scene's rows start empty,
+        /// with indices 1 to 20, and get their boxes as they pass the line end.
+        /// </summary>
+        static GameProcess Playfield(Type processType, Type routineType)
+        {
+            GameProcess process = (GameProcess)Obj("GameProcess", null, processType).GetComponent(processType);
+            Set(process, "m_StartYOffset", LINES + 1);
+            Obj("MonsterRoutineManager", null, routineType);
+            foreach (Type t in new[] { typeof(ComboData), typeof(PowerData), typeof(MaterialCenter), typeof(CameraShakeBridge),
+                typeof(CameraDistortion), typeof(LightColor), typeof(PowerReleaseCoinRage), typeof(PowerfulAttackLinePool), typeof(PowerNodePool),
+                typeof(PowerNodeBoomPool), typeof(PowerReleaseCoinRagePool), typeof(BGMManager), typeof(GroundManager), typeof(PowerUp) })
+                Obj(t.Name, null, t);
+            GameObject camera = GameObject.FindWithTag("MainCamera");
+            camera.AddComponent<RenderTextureX>();
+            camera.AddComponent<CameraShake>();
+            camera.AddComponent<CameraEffectMagicMirror>();
+
+            BottomSpeedManager speed = Add<BottomSpeedManager>("BottomSpeedManager");
+            Set(speed, "m_MinSpeed", -0.15f); Set(speed, "m_MaxSpeed", -0.5f);
+            Set(speed, "m_NewModeMinSpeed", -0.3f); Set(speed, "m_NewModeMaxSpeed", -0.8f);
+            Set(speed, "m_GrowTime", 60f); Set(speed, "m_SlowGrowTime", 120f); Set(speed, "m_ScrollSpeed", -1.5f);
+
+            GameObject wall = Obj("TopWall", null, new Vector3(0, 0, 4), typeof(TopWall), typeof(TopPosManager), typeof(TopPosRayCheck));
+            TopPosManager top = wall.GetComponent<TopPosManager>();
+            Set(top, "m_Top", Obj("WallTop", null, new Vector3(0, 0, 4)).transform);
+            Set(top, "m_Bottom", Obj("WallBottom", null, new Vector3(0, 0, 2.2f)).transform);
+            TopPosRayCheck check = wall.GetComponent<TopPosRayCheck>();
+            Set(check, "m_RayFrom", new[] { Obj("RayFrom0", wall.transform, new Vector3(-1, 0, 0.02f)).transform, Obj("RayFrom1", wall.transform, new Vector3(-1, 0, -0.1f)).transform });
+            Set(check, "m_RayTo", new[] { Obj("RayTo0", wall.transform, new Vector3(1, 0, 0.02f)).transform, Obj("RayTo1", wall.transform, new Vector3(1, 0, -0.1f)).transform });
+            DeathLine death = Add<DeathLine>("DeathLine");
+            Set(death, "m_From", Obj("DeathFrom", null, new Vector3(-1, 0, 1.2f)).transform);
+            Set(death, "m_To", Obj("DeathTo", null, new Vector3(1, 0, 1.2f)).transform);
+            GameObject lineEnd = Obj("LineEnd", null, new Vector3(0, 0, 1.1f), typeof(BoxCollider));
+            lineEnd.layer = LayerMask.NameToLayer("LineEnd");
+            lineEnd.GetComponent<BoxCollider>().isTrigger = true;
+            lineEnd.GetComponent<BoxCollider>().size = new Vector3(4, 1, 0.1f);
+
+            GameObject bottom = Obj("Bottom", null, new Vector3(0, 0, 1.15f), typeof(Rigidbody), typeof(ConstantForce), typeof(MonsterBottom), typeof(LineSpwan));
+            bottom.GetComponent<Rigidbody>().useGravity = false;
+            LineSpwan spawn = bottom.GetComponent<LineSpwan>();
+            Set(spawn, "m_Bottom", bottom.GetComponent<MonsterBottom>());
+            Set(spawn, "m_CurntLineIndex", LINES + 1);
+            Line[] lines = new Line[LINES];
+            for (int l = 0; l < lines.Length; l++)
+            {
+                GameObject line = Obj("Line" + l, bottom.transform, new Vector3(0, 0, l * 0.2f), typeof(Line), typeof(BoxCollider), typeof(AudioSource));
+                line.GetComponent<BoxCollider>().size = new Vector3(1.2f, 0.1f, 0.02f);
+                lines[l] = line.GetComponent<Line>();
+                Box[] boxes = new Box[4];
+                for (int i = 0; i < 4; i++)
+                {
+                    GameObject box = Obj("Box" + i, line.transform, new Vector3(Lane(i), 0, 0), typeof(Box), typeof(BoxCollider), typeof(MeshRenderer), typeof(MeshFilter));
+                    box.layer = LayerMask.NameToLayer("Box");
+                    box.transform.localScale = Vector3.one * 0.16f;
+                    box.GetComponent<BoxCollider>().enabled = false;
+                    box.GetComponent<MeshRenderer>().enabled = false;
+                    boxes[i] = Set(Set(box.GetComponent<Box>(), "m_Index", i), "m_Line", lines[l]);
+                }
+                Set(Set(lines[l], "m_BoxArray", boxes), "m_Index", l + 1);
+            }
+            for (int l = 0; l < lines.Length; l++) lines[l].SetPreviousLine(lines[(l + lines.Length - 1) % lines.Length]);
+            Set(spawn, "m_LastLine", lines[lines.Length - 1]);
+            GameObject particle = Engine.MakePrefab(Obj("BoxParticle", null, typeof(ParticleSystem), typeof(ParticleSystemRenderer)));
+            spawn.m_BoxParticlePrefab = particle;
+            spawn.m_CoinPrefab = Engine.MakePrefab(Obj("Coin", null, typeof(Coin)));
+            spawn.m_BmobPrefab = Engine.MakePrefab(Obj("Bomb", null, typeof(Bomb)));
+            spawn.m_FireworksPrefab = Engine.MakePrefab(Obj("Fireworks", null, typeof(Fireworks)));
+            Fill(particle, spawn.m_CoinPrefab, spawn.m_BmobPrefab, spawn.m_FireworksPrefab);
+
+            TopBoxPos topBox = Add<TopBoxPos>("TopBoxPos");
+            GunRoot guns = Guns(null);
+            Set(topBox, "m_RayStartPos", guns.GetComponentsInChildren<Gun>().Select(g => g.transform).ToArray());
+            return process;
+        }
+
+        /// <summary>The four lanes' guns (x -0.3 to 0.3, z 0) and the bullet pool.</summary>
+        static GunRoot Guns(Transform parent)
+        {
+            GunRoot root = Add<GunRoot>("GunRoot", parent);
+            Gun[] guns = new Gun[4];
+            for (int i = 0; i < 4; i++)
+            {
+                guns[i] = Obj("Gun" + i, root.transform, new Vector3(Lane(i), 0, 0), typeof(Gun)).GetComponent<Gun>();
+                Set(guns[i], "m_Index", i);
+            }
+            Set(root, "m_GunArray", guns);
+            BulletPool pool = Add<BulletPool>("BulletPool", parent);
+            GameObject bullet = Engine.MakePrefab(Obj("Bullet", null, typeof(Bullet), typeof(Rigidbody), typeof(AudioSource)));
+            bullet.GetComponent<Rigidbody>().useGravity = false;
+            Set(bullet.GetComponent<Bullet>(), "m_Sound", bullet.GetComponent<AudioSource>());
+            Fill(bullet);
+            GameObject[] all = Enumerable.Repeat(bullet, SoomlaMarketTools.BulletCount).ToArray();
+            foreach (string f in new[] { "m_BullletPrefab", "m_GhostsPrefab", "m_AliensPrefab", "m_IncantationPrefab", "m_PokerPrefab" }) Set(pool, f, all);
+            return root;
+        }
+
+        public static float Lane(int i) { return -0.3f + 0.2f * i; }
+    }
+}
