@@ -111,13 +111,21 @@ namespace Example
                         Component added = c.gameObject.AddComponent(n);
                         if (added is Rigidbody) ((Rigidbody)added).useGravity = false;
                     }
+            // A panel's root (a GameObject field named ...Root) comes first, hidden, and holds what is made after it.
+            Component parent = c;
             for (Type t = c.GetType(); t != null && t.Assembly != typeof(Engine).Assembly; t = t.BaseType)
-                foreach (FieldInfo f in t.GetFields(FIELDS))
+                foreach (FieldInfo f in t.GetFields(FIELDS).OrderBy(f => f.Name.EndsWith("Root") ? 0 : 1))
                 {
                     if (f.IsNotSerialized || f.IsInitOnly || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
                     object v = f.GetValue(c);
+                    if (v is GameObject && f.Name.EndsWith("Root")) parent = ((GameObject)v).transform;
                     if (v is Object ? (Object)v != null : v != null && !(v is Array && ((Array)v).Length == 0)) continue;
-                    object made = Make(f.FieldType, c, f.Name.StartsWith("m_") ? f.Name.Substring(2) : f.Name, depth);
+                    object made = Make(f.FieldType, parent, f.Name.StartsWith("m_") ? f.Name.Substring(2) : f.Name, depth);
+                    if (made is GameObject && f.Name.EndsWith("Root"))
+                    {
+                        ((GameObject)made).SetActive(false);
+                        parent = ((GameObject)made).transform;
+                    }
                     if (made != null) f.SetValue(c, made);
                 }
         }

@@ -40,8 +40,17 @@ namespace Example
             return 0;
         }
 
-        /// <summary>Carries out one command and answers with what it printed.</summary>
+        /// <summary>Carries out one command and answers with what it printed. A scene that the command
+        /// loaded gets its first frame, as the screen shows nothing of it before.</summary>
         public static string Run(params string[] words)
+        {
+            int loads = Engine.Loads;
+            string answer = Command(words);
+            if (Engine.Loads != loads) Engine.Frame(FRAME);
+            return answer;
+        }
+
+        static string Command(string[] words)
         {
             float F(int i) { return float.Parse(words[i], System.Globalization.CultureInfo.InvariantCulture); }
             switch (words[0])

@@ -49,9 +49,6 @@ namespace Example
             GameObject logo = Obj("Logo", canvas);
             Label("LogoText", logo.transform, "NortaLix");
             Transform menu = Obj("Menu", canvas).transform;
-            MenuBulletManager bullets = Add<MenuBulletManager>("MenuBulletManager");
-            bullets.logoObject = logo;
-            bullets.menuObject = menu.gameObject;
 
             Obj("CoinCount", menu, typeof(Text), typeof(CoinShow));
             MenuStartButton start = Obj("MenuStart", menu, typeof(MenuStartButton), typeof(AudioSource)).GetComponent<MenuStartButton>();
@@ -75,7 +72,15 @@ namespace Example
             Set(option, "m_ContactUsRoot", Obj("ContactUs", panel.transform));
             Button("CloseContactUsButton", ((GameObject)Get(option, "m_ContactUsRoot")).transform, option.HideContactUs);
             Button("SoundButton", panel.transform, Obj("Sound", panel.transform, typeof(VoiceSwitch)).GetComponent<VoiceSwitch>().Click);
-            Button("MusicButton", panel.transform, Obj("Music", panel.transform, typeof(TempBGMSwitch)).GetComponent<TempBGMSwitch>().Click);
+            TempBGMSwitch music = Obj("Music", panel.transform, typeof(TempBGMSwitch)).GetComponent<TempBGMSwitch>();
+            Button("MusicButton", panel.transform, music.Click);
+            foreach (string style in new[] { "m_Gunnc", "m_Style1", "m_Style2" })
+            {
+                GameObject bgm = Obj(style.Substring(2), null, typeof(BGMManager));
+                bgm.GetComponent<BGMManager>().enabled = bgm.name == "Gunnc";
+                bgm.SetActive(bgm.name == "Gunnc");
+                Set(music, style, bgm);
+            }
             Obj("LanguageShow", panel.transform, typeof(Text), typeof(LanguageShowButton));
             Button("LanguageButton", panel.transform, option.ShowLanguagePanel);
             GameObject restored = Obj("PurchasesRestoredPanel", menu);
@@ -94,8 +99,11 @@ namespace Example
             GameObject login = Obj("LoginRow", menu);
             Button("LoginButton", login.transform, Obj("Login", login.transform, typeof(GooglePlayLoginButton)).GetComponent<GooglePlayLoginButton>().Click);
 
-            // The demo bullets fired behind the menu
+            // The demo bullets fired behind the menu, once the logo has shown
             Guns(null);
+            MenuBulletManager bullets = Add<MenuBulletManager>("MenuBulletManager");
+            bullets.logoObject = logo;
+            bullets.menuObject = menu.gameObject;
 
             Fill(Engine.AllObjects.ToArray());
             foreach (GameObject g in new[] { panel, restored, languages.gameObject, (GameObject)Get(option, "m_ContactUsRoot") }) g.SetActive(false);
@@ -118,7 +126,7 @@ namespace Example
             Set(process, "m_PauseMenu", pause);
             Button("ResumeButton", pause.transform, pause.GetComponent<PauseMenu>().Resume);
             Button("PauseToMenuButton", pause.transform, pause.GetComponent<PauseMenu>().ToMenu);
-            Obj("ScoreShow", canvas, typeof(ScoreShow));
+            Set(Obj("ScoreShow", canvas, typeof(ScoreShow)).GetComponent<ScoreShow>(), "m_Text", Label("Score", canvas));
             Obj("GameText", canvas, typeof(Text), typeof(Outline), typeof(Shadow), typeof(GameText));
             Obj("TopScore", canvas, typeof(TopScore));
 
@@ -133,10 +141,12 @@ namespace Example
             Obj("CoinRebornButton", contPanel, typeof(CoinRebornButton));
 
             ResetButton reset = Obj("ResetButtons", canvas, typeof(ResetButton)).GetComponent<ResetButton>();
-            Button("ResetButton", reset.transform, reset.Reset);
-            Button("ToMenuButton", reset.transform, reset.ToMenu);
-            Button("ShareButton", reset.transform, reset.Share);
-            Set(reset, "m_MoreGamesButton", Button("MoreGamesButton", reset.transform, reset.ShowMoreGames).gameObject);
+            Transform resetRoot = Obj("ResetRoot", reset.transform).transform;
+            Set(reset, "m_ChildRoot", resetRoot.gameObject);
+            Button("ResetButton", resetRoot, reset.Reset);
+            Button("ToMenuButton", resetRoot, reset.ToMenu);
+            Button("ShareButton", resetRoot, reset.Share);
+            Set(reset, "m_MoreGamesButton", Button("MoreGamesButton", resetRoot, reset.ShowMoreGames).gameObject);
             Set(reset, "m_NativeShare", Add<NativeShare>("NativeShare"));
             Obj("GameOverPanelBotton", canvas, typeof(GameOverPanelBotton));
             Set(process, "m_GameOverBG", Obj("GameOverBG", canvas, typeof(Image), typeof(GameOverBGManager)).GetComponent<GameOverBGManager>());
@@ -200,7 +210,9 @@ namespace Example
             Set(gift, "m_LeftTimeShowAnim", Obj("LeftTime", gift.transform, typeof(LeftToRightShow)).GetComponent<LeftToRightShow>());
             Set(gift, "m_LeftTimeText", Label("LeftTimeText", ((Component)Get(gift, "m_LeftTimeShowAnim")).transform));
             Set(gift, "m_FreeGiftAnim", Obj("FreeGiftBanner", gift.transform, typeof(LeftToRightShow)).GetComponent<LeftToRightShow>());
-            Button("FreeGiftButton", ((Component)Get(gift, "m_FreeGiftAnim")).transform, gift.FreeGiftButtonClick);
+            Transform banner = ((Component)Get(gift, "m_FreeGiftAnim")).transform;
+            Set(gift, "m_FreeGift", Label("FreeGift", banner));
+            Set(gift, "m_FreeGiftButtonText", Label("FreeGiftButtonText", Button("FreeGiftButton", banner, gift.FreeGiftButtonClick).transform));
             DoubleCoins doubleCoins = Obj("DoubleCoins", canvas, typeof(DoubleCoins)).GetComponent<DoubleCoins>();
             Set(doubleCoins, "m_Root", Obj("DoubleCoinsPanel", doubleCoins.transform));
             Button("DoubleCoinsADButton", ((GameObject)Get(doubleCoins, "m_Root")).transform, doubleCoins.ShowADClick);
@@ -213,7 +225,8 @@ namespace Example
 
             // Rules, recording, leaderboard
             TutorialPanelButton rules = Obj("TutorialPanelButton", canvas, typeof(TutorialPanelButton)).GetComponent<TutorialPanelButton>();
-            Button("TutorialButton", rules.transform, rules.Click);
+            Set(rules, "m_Root", Obj("TutorialButtonRoot", rules.transform));
+            Button("TutorialButton", ((GameObject)Get(rules, "m_Root")).transform, rules.Click);
             TutorialCanvas rulesCanvas = Obj("TutorialCanvas", canvas, typeof(TutorialCanvas)).GetComponent<TutorialCanvas>();
             Set(rulesCanvas, "m_TutorialRoot", Obj("TutorialRoot", rulesCanvas.transform));
             Set(rulesCanvas, "m_TextArray", Enumerable.Range(0, 6).Select(i => Label("Rule" + i, ((GameObject)Get(rulesCanvas, "m_TutorialRoot")).transform)).ToArray());
@@ -222,13 +235,15 @@ namespace Example
             Toggle toggle = Add<Toggle>("RecordToggle", rec.transform);
             toggle.onValueChanged.AddListener(rec.OnToggleValueChanged);
             Set(rec, "m_Toggle", toggle);
-            Obj("RECTutorial", canvas, typeof(RECTutorial));
+            RECTutorial recHint = Obj("RECTutorial", canvas, typeof(RECTutorial)).GetComponent<RECTutorial>();
+            Set(recHint, "m_RecTutorialObject", Obj("RecTutorialObject", recHint.transform));
+            Set(recHint, "m_TutorialText", Label("RecTutorialText", ((GameObject)Get(recHint, "m_RecTutorialObject")).transform));
             Obj("MyEveryplayHudCamera", null, typeof(Camera), typeof(MyEveryplayHudCamera));
             GameCenterScoreButton board = Obj("GameCenterScoreButton", canvas, typeof(GameCenterScoreButton)).GetComponent<GameCenterScoreButton>();
             Button("LeaderboardButton", board.transform, board.Click);
 
             Fill(Engine.AllObjects.ToArray());
-            foreach (GameObject g in new[] { pause, selectPanel, buyPanel, restored }) g.SetActive(false);
+            foreach (GameObject g in new[] { pause, selectPanel, buyPanel, restored, resetRoot.gameObject, (GameObject)Get(rules, "m_Root"), (GameObject)Get(recHint, "m_RecTutorialObject"), (GameObject)Get(rulesCanvas, "m_TutorialRoot") }) g.SetActive(false);
         }
 
         static void Teach()
@@ -362,7 +377,6 @@ namespace Example
             GameObject bullet = Engine.MakePrefab(Obj("Bullet", null, typeof(Bullet), typeof(Rigidbody), typeof(AudioSource)));
             bullet.GetComponent<Rigidbody>().useGravity = false;
             Set(bullet.GetComponent<Bullet>(), "m_Sound", bullet.GetComponent<AudioSource>());
-            Fill(bullet);
             GameObject[] all = Enumerable.Repeat(bullet, SoomlaMarketTools.BulletCount).ToArray();
             foreach (string f in new[] { "m_BullletPrefab", "m_GhostsPrefab", "m_AliensPrefab", "m_IncantationPrefab", "m_PokerPrefab" }) Set(pool, f, all);
             return root;

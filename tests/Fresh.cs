@@ -41,7 +41,31 @@ public abstract class Fresh : IDisposable
         PlayerPrefs.Folder = PrefsFolder;
         Engine.ThrowExceptions = true;
         Debug.Sink = s => { };
+        Example.Scenes.Register();
     }
+
+    /// <summary>Starts the program as the start does: the Menu scene and its first frame.</summary>
+    protected void Launch()
+    {
+        Engine.LoadScene("Menu");
+        Engine.Frame(Example.Program.FRAME);
+    }
+
+    /// <summary>One of the start's commands, as a player types it.</summary>
+    protected string Do(string command)
+    {
+        return Example.Program.Run(command.Split(' '));
+    }
+
+    /// <summary>Saved data as an earlier run left it.</summary>
+    protected void Saved(params string[] keyValues)
+    {
+        Directory.CreateDirectory(PrefsFolder);
+        File.WriteAllLines(Path.Combine(PrefsFolder, "PlayerPrefs.txt"), keyValues.Select(kv => kv.Replace('=', '\t')));
+    }
+
+    /// <summary>Every active text's name and what it says, as the start's show command prints it.</summary>
+    protected string Screen { get { return Example.Program.Show(); } }
 
     static object Copy(object v)
     {

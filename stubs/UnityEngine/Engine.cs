@@ -22,8 +22,9 @@ namespace UnityEngine
         static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> s_Messages = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
         internal static string s_PendingLevel;
 
-        /// <summary>The scene now loaded.</summary>
+        /// <summary>The scene now loaded, and how many loads there have been.</summary>
         public static string LoadedScene { get; private set; }
+        public static int Loads { get; private set; }
         /// <summary>Set by tests: an exception in a script's message is thrown instead of logged.</summary>
         public static bool ThrowExceptions;
 
@@ -49,6 +50,7 @@ namespace UnityEngine
                 if (g.transform.parent == null && !g.m_DontDestroy) DestroyNow(g);
             s_PendingDestroy.RemoveAll(p => p.Key == null);
             LoadedScene = name;
+            Loads++;
             int first = s_Objects.Count;
             s_Loading = true;
             try { s_Scenes[name](); }
