@@ -19,7 +19,8 @@ namespace Example
 
         public static GameObject Obj(string name, Transform parent = null, params Type[] components)
         {
-            bool ui = components.Any(c => UI_TYPES.Any(u => u.IsAssignableFrom(c))) || (parent is RectTransform);
+            Type[] needs;
+            bool ui = components.Any(c => UI_TYPES.Any(u => u.IsAssignableFrom(c)) || (NEEDS.TryGetValue(c.Name, out needs) && needs.Contains(typeof(RectTransform)))) || (parent is RectTransform);
             GameObject g = new GameObject(name, ui ? new[] { typeof(RectTransform) }.Concat(components).ToArray() : components);
             if (parent != null) g.transform.SetParent(parent, false);
             return g;
@@ -88,7 +89,7 @@ namespace Example
         /// <summary>The components each script finds on its own object.</summary>
         static readonly Dictionary<string, Type[]> NEEDS = new Dictionary<string, Type[]>
         {
-            { "PowerfulAttackLine", new[] { typeof(Image) } },
+            { "PowerfulAttackLine", new[] { typeof(RectTransform), typeof(Image) } },
             { "PowerNode", new[] { typeof(Rigidbody), typeof(BoxCollider), typeof(ParticleSystemRenderer) } },
             { "GroundManager", new[] { typeof(MeshFilter), typeof(MeshRenderer) } },
             { "PowerNodeBoom", new[] { typeof(ParticleSystem), typeof(ParticleSystemRenderer) } },
@@ -106,7 +107,7 @@ namespace Example
             Type[] needs;
             if (NEEDS.TryGetValue(c.GetType().Name, out needs))
                 foreach (Type n in needs)
-                    if (c.GetComponent(n) == null)
+                    if (c.GetComponent(n) == null && n != typeof(RectTransform))
                     {
                         Component added = c.gameObject.AddComponent(n);
                         if (added is Rigidbody) ((Rigidbody)added).useGravity = false;

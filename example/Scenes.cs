@@ -112,9 +112,9 @@ namespace Example
         static void Game()
         {
             Transform canvas = Common();
-            GameProcess process = Playfield(typeof(GameProcess), typeof(MonsterRoutineManager));
+            GameProcess process = Playfield(typeof(GameProcess), typeof(MonsterRoutineManager), 1.1f);
             Obj("KeyboardInput", null, typeof(KeyboardInput));
-            Obj("PhoneScreenInput", null, typeof(PhoneScreenInput));
+            Slides(Obj("PhoneScreenInput", canvas, typeof(PhoneScreenInput)).GetComponent<PhoneScreenInput>());
             Obj("TurnBackPause", null, typeof(TurnBackPause));
             Obj("GamerRobot", null, typeof(GamerRobot));
             Obj("GameStartTutorial", null, typeof(GameStartTutorial));
@@ -249,8 +249,8 @@ namespace Example
         static void Teach()
         {
             Transform canvas = Common();
-            TeachGameProcess process = (TeachGameProcess)Playfield(typeof(TeachGameProcess), typeof(TeachMonsterRoutineManager));
-            Obj("TeachInputCenter", null, typeof(TeachInputCenter));
+            TeachGameProcess process = (TeachGameProcess)Playfield(typeof(TeachGameProcess), typeof(TeachMonsterRoutineManager), 3.3f);
+            Slides(Obj("TeachInputCenter", canvas, typeof(TeachInputCenter)).GetComponent<TeachInputCenter>());
             Obj("TeachKeyboardInput", null, typeof(TeachKeyboardInput));
             Fingers(canvas);
             Set(Obj("TeachText", canvas, typeof(TeachText)).GetComponent<TeachText>(), "m_Text", Label("TeachCaption", canvas));
@@ -272,6 +272,13 @@ namespace Example
             pause.SetActive(false);
         }
 
+        /// <summary>The two marks a slide step apart: 100 screen points.</summary>
+        static void Slides(Component input)
+        {
+            Set(input, "m_IntervalBottom", Obj("SlideStepBottom", input.transform, Vector3.zero, typeof(RectTransform)).transform);
+            Set(input, "m_IntervalTop", Obj("SlideStepTop", input.transform, new Vector3(0, 100, 0), typeof(RectTransform)).transform);
+        }
+
         /// <summary>The finger hint: a tapping and a sliding finger over each lane.</summary>
         static void Fingers(Transform canvas)
         {
@@ -287,10 +294,11 @@ namespace Example
         /// The play field, seen from above: guns at z 0 fire along +z into four lanes; the rows of
         /// four boxes ride on the bottom, which the speed manager drives towards the top wall; the
         /// wall moves between z 4 and z 2.2; the death line lies across the lanes at z 1.2, and the
-        /// line end (where passed rows are recycled) just behind it. The scene's rows start empty,
-        /// with indices 1 to 20, and get their boxes as they pass the line end.
+        /// line end (where passed rows are recycled) at lineEndZ: just behind the death line in the
+        /// game, just behind the wall in the tutorial, which has no death line. The scene's rows start
+        /// empty, with indices 1 to 20, and get their boxes as they pass the line end.
         /// </summary>
-        static GameProcess Playfield(Type processType, Type routineType)
+        static GameProcess Playfield(Type processType, Type routineType, float lineEndZ)
         {
             GameProcess process = (GameProcess)Obj("GameProcess", null, processType).GetComponent(processType);
             Set(process, "m_StartYOffset", LINES + 1);
@@ -319,12 +327,12 @@ namespace Example
             DeathLine death = Add<DeathLine>("DeathLine");
             Set(death, "m_From", Obj("DeathFrom", null, new Vector3(-1, 0, 1.2f)).transform);
             Set(death, "m_To", Obj("DeathTo", null, new Vector3(1, 0, 1.2f)).transform);
-            GameObject lineEnd = Obj("LineEnd", null, new Vector3(0, 0, 1.1f), typeof(BoxCollider));
+            GameObject lineEnd = Obj("LineEnd", null, new Vector3(0, 0, lineEndZ), typeof(BoxCollider));
             lineEnd.layer = LayerMask.NameToLayer("LineEnd");
             lineEnd.GetComponent<BoxCollider>().isTrigger = true;
             lineEnd.GetComponent<BoxCollider>().size = new Vector3(4, 1, 0.1f);
 
-            GameObject bottom = Obj("Bottom", null, new Vector3(0, 0, 1.15f), typeof(Rigidbody), typeof(ConstantForce), typeof(MonsterBottom), typeof(LineSpwan));
+            GameObject bottom = Obj("Bottom", null, new Vector3(0, 0, lineEndZ + 0.05f), typeof(Rigidbody), typeof(ConstantForce), typeof(MonsterBottom), typeof(LineSpwan));
             bottom.GetComponent<Rigidbody>().useGravity = false;
             LineSpwan spawn = bottom.GetComponent<LineSpwan>();
             Set(spawn, "m_Bottom", bottom.GetComponent<MonsterBottom>());

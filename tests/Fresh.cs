@@ -71,7 +71,8 @@ public abstract class Fresh : IDisposable
     {
         if (v == null || v is string || v is Delegate || v is Type || v.GetType().IsValueType) return v;
         if (v is Array) return ((Array)v).Clone();
-        if (v is ICollection) return ((ICollection)v).Count == 0 ? Activator.CreateInstance(v.GetType()) : v;
+        PropertyInfo count = v is IEnumerable ? v.GetType().GetProperty("Count") : null;
+        if (count != null) return (int)count.GetValue(v) == 0 ? Activator.CreateInstance(v.GetType()) : v;
         return s_Clone.Invoke(v, null);
     }
 

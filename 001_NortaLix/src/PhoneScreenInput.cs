@@ -277,7 +277,7 @@ public class PhoneScreenInput : MonoBehaviour {
 		return ((screenRatio - 1f) / 2f + (index + 1) * 0.25f) / screenRatio;
 	}
 
-	static int GetAreaIndex(float posx){
+	public static int GetAreaIndex(float posx){
 		if (posx < GetAreaRatio (0) * Screen.width) {
 			return 0;
 		} else if (posx < GetAreaRatio (1) * Screen.width) {

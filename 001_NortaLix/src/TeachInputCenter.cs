@@ -181,7 +181,40 @@ public class TeachInputCenter : MonoBehaviour
 	
 	// Update is called once per frame
 	void Update () {
+        TouchListener();
         SliderFireLauncher();
+    }
+
+    /// <summary>
+    /// A finger that lands in a lane (split as PhoneScreenInput splits it, the top fifth left out)
+    /// is a touch input; one that then moves a slide step, the distance between the two interval
+    /// marks, is a slide input, at most m_SliderMaxCount times until it is lifted.
+    /// </summary>
+    void TouchListener()
+    {
+        float interval = (m_IntervalTop.position - m_IntervalBottom.position).magnitude;
+        bool[] curntTouchState = new bool[4];
+        foreach (Touch t in Input.touches)
+        {
+            if (t.position.y > Screen.height * .8f)
+            {
+                continue;
+            }
+            int lane = PhoneScreenInput.GetAreaIndex(t.position.x);
+            curntTouchState[lane] = true;
+            if (!m_TouchStateArray[lane])
+            {
+                m_TouchStartPos[lane] = t.position;
+                m_SliderCount[lane] = 0;
+                TouchInput(lane);
+            }
+            else if (m_SliderCount[lane] < m_SliderMaxCount && Mathf.Abs(t.position.y - m_TouchStartPos[lane].y) >= interval)
+            {
+                m_SliderCount[lane]++;
+                SlideInput(lane);
+            }
+        }
+        m_TouchStateArray = curntTouchState;
     }
 
     void SliderFireLauncher()

@@ -3,18 +3,23 @@ using UnityEngine;
 
 /// <summary>
 /// The tutorial's row feed, standing in for MonsterRoutineManager in the Teach scene. It feeds rows
-/// that fit the current lesson and keeps, in the same order, the lane each of them asks for.
-/// Lessons: 1 touch, 2 slide, 3 red brick, 4 black brick.
+/// that fit the lessons and keeps, in the same order, the lane each of them asks for. Lessons:
+/// 1 touch, 2 slide, 3 red brick, 4 black brick.
 /// </summary>
 public class TeachMonsterRoutineManager : MonsterRoutineManager
 {
     private const int SLIDE_COLUMN = 3;
-    private const int BLACK_BRICK_COUNT = 4;
+
+    /// <summary>
+    /// The lesson of each step in turn: six touch rows, four slide columns, two red rows (two
+    /// inputs each) and four black rows, so the rows follow the lesson changes at the 6th, 10th and
+    /// 14th right input.
+    /// </summary>
+    private static readonly int[] LESSON_PLAN = { 1, 1, 1, 1, 1, 1, 2, 2, 2, 2, 3, 3, 4, 4, 4, 4 };
 
     public static TeachMonsterRoutineManager TeachIns = null;
 
-    private int s_CurntModel = 1;
-    private int s_BlackBrickCount;
+    private int s_NextStep;
     private List<int> m_Keys = new List<int>();
     private int m_KeyIndex;
 
@@ -47,12 +52,15 @@ public class TeachMonsterRoutineManager : MonsterRoutineManager
     }
 
     /// <summary>
-    /// The next lesson's rows follow the ones already made. The key asked for last is asked for
-    /// again, since TeachInputCenter.ChangeMode takes a key right after this.
+    /// Rows not made yet follow the new lesson (rows already made stay). The key asked for last is
+    /// asked for again, since TeachInputCenter.ChangeMode takes a key right after this.
     /// </summary>
     public void ChangeModel(int mode)
     {
-        s_CurntModel = mode;
+        while (s_NextStep < LESSON_PLAN.Length && LESSON_PLAN[s_NextStep] < mode)
+        {
+            s_NextStep++;
+        }
         if (m_KeyIndex > 0)
         {
             m_KeyIndex--;
@@ -84,8 +92,12 @@ public class TeachMonsterRoutineManager : MonsterRoutineManager
     /// </summary>
     private void InsertLessonRows()
     {
+        if (s_NextStep == LESSON_PLAN.Length)
+        {
+            return;
+        }
         int gap = (s_LastEmptyIndex < 0) ? Random.Range(0, 4) : (s_LastEmptyIndex + Random.Range(1, 4)) % 4;
-        switch (s_CurntModel)
+        switch (LESSON_PLAN[s_NextStep++])
         {
             case 1:
                 m_Array_Insert(RowWithGap(1, gap));
@@ -104,11 +116,6 @@ public class TeachMonsterRoutineManager : MonsterRoutineManager
                 m_Keys.Add(gap);
                 break;
             case 4:
-                if (s_BlackBrickCount == BLACK_BRICK_COUNT)
-                {
-                    return;
-                }
-                s_BlackBrickCount++;
                 m_Array_Insert(RowWithGap(4, gap));
                 m_Array_Insert(RowWithGap(1, (gap + Random.Range(1, 4)) % 4));
                 m_Keys.Add(gap);
