@@ -79,6 +79,12 @@ namespace Example
                     Engine.Frame(FRAME);
                     return "";
                 case "press": InterfaceFor3DTouch.Press(F(1)); Engine.Frame(FRAME); return "";
+                case "focus":
+                    bool on = words[1] == "on";
+                    Engine.Broadcast("OnApplicationFocus", on);
+                    Engine.Broadcast("OnApplicationPause", !on);
+                    Engine.Frame(FRAME);
+                    return "";
                 case "wait": Engine.Run(F(1), FRAME); return "";
                 case "show": return Show();
                 case "dump": return Dump();

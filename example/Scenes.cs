@@ -150,7 +150,10 @@ namespace Example
             Set(reset, "m_NativeShare", Add<NativeShare>("NativeShare"));
             Obj("GameOverPanelBotton", canvas, typeof(GameOverPanelBotton));
             Set(process, "m_GameOverBG", Obj("GameOverBG", canvas, typeof(Image), typeof(GameOverBGManager)).GetComponent<GameOverBGManager>());
-            Obj("ProModePanel", canvas, typeof(ProModePanel));
+            ProModePanel unlock = Obj("ProModePanel", canvas, typeof(ProModePanel)).GetComponent<ProModePanel>();
+            Set(unlock, "m_MaskRoot", Obj("UnlockMask", unlock.transform));
+            Set(unlock, "m_PanelText", Label("UnlockText", ((GameObject)Get(unlock, "m_MaskRoot")).transform));
+            Button("UnlockOkButton", ((GameObject)Get(unlock, "m_MaskRoot")).transform, unlock.HideMask);
             Obj("DuanZiAtTop", canvas, typeof(DuanZiAtTop));
             Obj("ScreenShootCanvas", canvas, typeof(ScreenShootCanvas));
             Obj("ScreenShootManager", null, typeof(Camera), typeof(ScreenShootManager));
@@ -243,7 +246,7 @@ namespace Example
             Button("LeaderboardButton", board.transform, board.Click);
 
             Fill(Engine.AllObjects.ToArray());
-            foreach (GameObject g in new[] { pause, selectPanel, buyPanel, restored, resetRoot.gameObject, (GameObject)Get(rules, "m_Root"), (GameObject)Get(recHint, "m_RecTutorialObject"), (GameObject)Get(rulesCanvas, "m_TutorialRoot") }) g.SetActive(false);
+            foreach (GameObject g in new[] { pause, selectPanel, buyPanel, restored, resetRoot.gameObject, (GameObject)Get(rules, "m_Root"), (GameObject)Get(recHint, "m_RecTutorialObject"), (GameObject)Get(unlock, "m_MaskRoot"), (GameObject)Get(rulesCanvas, "m_TutorialRoot") }) g.SetActive(false);
         }
 
         static void Teach()

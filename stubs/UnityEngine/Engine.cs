@@ -82,6 +82,12 @@ namespace UnityEngine
             if (s_PendingLevel != null) { string level = s_PendingLevel; s_PendingLevel = null; LoadScene(level); }
         }
 
+        /// <summary>Sends a message to every live script, as the engine does for application events.</summary>
+        public static void Broadcast(string message, object arg)
+        {
+            foreach (MonoBehaviour b in Live()) if (IsLive(b)) Send(b, message, arg);
+        }
+
         /// <summary>Runs frames of dt until the given seconds of unscaled time have passed.</summary>
         public static void Run(float seconds, float dt = 1f / 60f)
         {
