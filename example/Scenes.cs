@@ -138,7 +138,7 @@ namespace Example
             Set(cont, "m_ADContinueButton", Button("ADContinueButton", contPanel, cont.ADClick).transform);
             Button("CloseContinueButton", contPanel, cont.CloseButtonClick);
             Set(cont, "m_ContinueTitleText", Label("ContinueTitle", contPanel));
-            Obj("CoinRebornButton", contPanel, typeof(CoinRebornButton));
+            CoinRebornButton coinReborn = ((Transform)Get(cont, "m_CoinContinueButton")).gameObject.AddComponent<CoinRebornButton>();
 
             ResetButton reset = Obj("ResetButtons", canvas, typeof(ResetButton)).GetComponent<ResetButton>();
             Transform resetRoot = Obj("ResetRoot", reset.transform).transform;
@@ -187,6 +187,7 @@ namespace Example
             GameObject buyPanel = Obj("BuyPanel", canvas);
             Set(buy, "m_BuyPanel", buyPanel);
             Button("CloseBuyPanelButton", buyPanel.transform, buy.CloseBuyPanelButtonClick);
+            Set(coinReborn, "m_ToIapButton", Button("ToIapButton", contPanel, buy.BuyCoinPanelClick).gameObject);
             BuyUI shop = Obj("BuyUI", buyPanel.transform, typeof(BuyUI)).GetComponent<BuyUI>();
             Button("Buy1Button", buyPanel.transform, shop.Button_1_Click);
             Button("Buy2Button", buyPanel.transform, shop.Button_2_Click);
