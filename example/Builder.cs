@@ -49,7 +49,7 @@ namespace Example
         public static Button Button(string name, Transform parent, UnityAction onClick)
         {
             GameObject g = Obj(name, parent, typeof(Image), typeof(Button));
-            g.GetComponent<Button>().onClick.AddListener(onClick);
+            if (onClick != null) g.GetComponent<Button>().onClick.AddListener(onClick);
             return g.GetComponent<Button>();
         }
 

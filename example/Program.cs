@@ -86,6 +86,10 @@ namespace Example
                     Engine.Frame(FRAME);
                     return "";
                 case "wait": Engine.Run(F(1), FRAME); return "";
+                case "scroll":
+                    Engine.AllObjects.First(o => o.name == words[1] && o.activeInHierarchy && o.GetComponent<ScrollRect>() != null).GetComponent<ScrollRect>().horizontalNormalizedPosition = F(2);
+                    Engine.Frame(FRAME);
+                    return "";
                 case "show": return Show();
                 case "dump": return Dump();
                 case "auto":

@@ -172,12 +172,15 @@ namespace Example
             Set(units, "m_ScrollRect", Add<ScrollRect>("BulletScroll", selectPanel.transform));
             for (int i = -1; i < SoomlaMarketTools.BulletCount; i++)
                 Set(Set(Add<ScrollUnit>("Unit" + i, units.transform), "m_MyIndex", i), "m_UnitSelect", units);
-            BulletConfirmButtom confirm = Obj("BulletConfirm", selectPanel.transform, typeof(BulletConfirmButtom)).GetComponent<BulletConfirmButtom>();
+            Button confirmButton = Button("ConfirmButton", selectPanel.transform, null);
+            BulletConfirmButtom confirm = confirmButton.gameObject.AddComponent<BulletConfirmButtom>();
+            confirmButton.onClick.AddListener(confirm.Click);
             Set(confirm, "m_BulletSelectPanel", selectPanel);
-            Button("ConfirmButton", selectPanel.transform, confirm.Click);
+            Set(confirm, "m_BuyImage", Label("BuyWithCoinsPrice", confirmButton.transform).gameObject);
+            Set(confirm, "m_BulletNameText", Label("BulletName", selectPanel.transform));
             Set(confirm, "m_BuyWithMoneyButton", Button("BuyWithMoneyButton", selectPanel.transform, confirm.BuyWithMoneyButtonClick).gameObject);
             Set(confirm, "m_BuyWithMoneyButtonText", Label("BuyWithMoneyPrice", ((GameObject)Get(confirm, "m_BuyWithMoneyButton")).transform));
-            BulletSelectTurnBack back = Obj("BulletSelectTurnBack", selectPanel.transform, typeof(BulletSelectTurnBack)).GetComponent<BulletSelectTurnBack>();
+            BulletSelectTurnBack back = selectPanel.AddComponent<BulletSelectTurnBack>();
             Set(back, "m_BulletSelect", selectPanel);
             Button("BulletSelectTurnBackButton", selectPanel.transform, back.Click);
 
@@ -195,7 +198,7 @@ namespace Example
             Button("Buy8Button", buyPanel.transform, shop.Button_8_Click);
             Button("RemoveAdsButton", buyPanel.transform, shop.RemoveIntersitialAdsButtonClick);
             Button("ADCoinsButton", buyPanel.transform, shop.ShowADClick);
-            for (int i = 0; i < 5; i++) Set(Obj("Price" + i, buyPanel.transform, typeof(Text), typeof(BuyPanelPriceShow)).GetComponent<BuyPanelPriceShow>(), "m_Index", i);
+            foreach (int i in new[] { 1, 2, 4, 8, 100 }) Set(Obj("Price" + i, buyPanel.transform, typeof(Text), typeof(BuyPanelPriceShow)).GetComponent<BuyPanelPriceShow>(), "m_Index", i);
             Obj("CoinCount", canvas, typeof(Text), typeof(CoinShow));
             GameScenePurchasesRestore restore = Obj("GameScenePurchasesRestore", canvas, typeof(GameScenePurchasesRestore)).GetComponent<GameScenePurchasesRestore>();
             Button("GameRestoreButton", buyPanel.transform, restore.RestorePurchasesClick);
