@@ -100,6 +100,9 @@ namespace Example
             { "GameCenterScoreButton", new[] { typeof(Image), typeof(Button) } },
             { "BuyPanelButton", new[] { typeof(Image), typeof(Button) } },
             { "CoinRebornButton", new[] { typeof(Image), typeof(Button) } },
+            { "PowerReleaseCoinRage", new[] { typeof(ParticleSystem) } },
+            { "SharePanelBackground", new[] { typeof(Image) } },
+            { "PowerReleaseCoinNode", new[] { typeof(AudioSource) } },
         };
 
         static void Fill(Component c, int depth)
@@ -138,8 +141,10 @@ namespace Example
                 Type e = type.GetElementType();
                 if (e == typeof(Color)) return new[] { Color.white, Color.gray, Color.red, Color.yellow };
                 if (!typeof(Object).IsAssignableFrom(e)) return null;
-                Array a = Array.CreateInstance(e, 4);
-                for (int i = 0; i < 4; i++) a.SetValue(Make(e, owner, name + i, depth), i);
+                // Pictures come one per skin; other lists have four entries.
+                int count = e == typeof(Sprite) ? SoomlaMarketTools.BulletCount : 4;
+                Array a = Array.CreateInstance(e, count);
+                for (int i = 0; i < count; i++) a.SetValue(Make(e, owner, name + i, depth), i);
                 return a;
             }
             if (type == typeof(GameObject)) return Obj(name, owner.transform);

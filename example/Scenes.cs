@@ -196,9 +196,11 @@ namespace Example
             Button("Buy2Button", buyPanel.transform, shop.Button_2_Click);
             Button("Buy4Button", buyPanel.transform, shop.Button_4_Click);
             Button("Buy8Button", buyPanel.transform, shop.Button_8_Click);
-            Button("RemoveAdsButton", buyPanel.transform, shop.RemoveIntersitialAdsButtonClick);
-            Button("ADCoinsButton", buyPanel.transform, shop.ShowADClick);
-            foreach (int i in new[] { 1, 2, 4, 8, 100 }) Set(Obj("Price" + i, buyPanel.transform, typeof(Text), typeof(BuyPanelPriceShow)).GetComponent<BuyPanelPriceShow>(), "m_Index", i);
+            Image removeAds = Button("RemoveAdsButton", buyPanel.transform, shop.RemoveIntersitialAdsButtonClick).GetComponent<Image>();
+            Set(shop, "m_InterstitialBottom", removeAds);
+            GameObject adCoins = Button("ADCoinsButton", buyPanel.transform, shop.ShowADClick).gameObject;
+            foreach (int i in new[] { 1, 2, 4, 8, 100 })
+                Set(Set(Obj("Price" + i, buyPanel.transform, typeof(Text), typeof(BuyPanelPriceShow)).GetComponent<BuyPanelPriceShow>(), "m_Index", i), "m_InterstitialBottom", removeAds);
             Obj("CoinCount", canvas, typeof(Text), typeof(CoinShow));
             GameScenePurchasesRestore restore = Obj("GameScenePurchasesRestore", canvas, typeof(GameScenePurchasesRestore)).GetComponent<GameScenePurchasesRestore>();
             Button("GameRestoreButton", buyPanel.transform, restore.RestorePurchasesClick);
@@ -207,7 +209,7 @@ namespace Example
             Set(restore, "m_PurchasesRestoredPanelText", Label("GameRestoredText", restored.transform).gameObject);
             Set(restore, "m_PurchasesRestoredPanelWait", Obj("Wait", restored.transform, typeof(Text), typeof(WaitText)));
             Button("CloseGameRestoreButton", restored.transform, restore.ClosePurchasesRestoredPanel);
-            EntryGiftButton entry = Obj("EntryGiftButton", canvas, typeof(EntryGiftButton)).GetComponent<EntryGiftButton>();
+            Obj("EntryGiftButton", canvas, typeof(EntryGiftButton)).GetComponent<EntryGiftButton>().m_ADCoins = adCoins;
 
             // After a round
             RandomToyPanel toy = Obj("RandomToyPanel", canvas, typeof(RandomToyPanel)).GetComponent<RandomToyPanel>();
