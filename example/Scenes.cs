@@ -104,9 +104,35 @@ namespace Example
             MenuBulletManager bullets = Add<MenuBulletManager>("MenuBulletManager");
             bullets.logoObject = logo;
             bullets.menuObject = menu.gameObject;
+            Components(canvas);
 
             Fill(Engine.AllObjects.ToArray());
             foreach (GameObject g in new[] { panel, restored, languages.gameObject, (GameObject)Get(option, "m_ContactUsRoot") }) g.SetActive(false);
+        }
+
+        /// <summary>The reusable components of 002_UnityEngine, each run by its test script.</summary>
+        static void Components(Transform canvas)
+        {
+            Transform root = Obj("Components", null).transform;
+            CameraFollowTest follow = Add<CameraFollowTest>("CameraFollowTest", root);
+            follow.cameraFollow = Set(Add<CameraFollow>("FollowCamera", root), "m_MaxMoveSpeed", 2f);
+            follow.origin = Obj("FollowOrigin", root).transform;
+            follow.focus = Obj("FollowFocus", root, new Vector3(3, 4, 0)).transform;
+            CameraShakeTest shake = Add<CameraShakeTest>("CameraShakeTest", root);
+            shake.cs = Add<CameraShake>("ShakenCamera", root);
+            shake.width = 0.1f;
+            shake.timeLength = 1f;
+            Button("ShakeButton", canvas, shake.Shake);
+            TanKate wheel = Add<TanKate>("Wheel", root);
+            Set(wheel, "m_ChildTrans", Obj("WheelChild", wheel.transform).transform);
+            ScrollUpDown scroll = Add<ScrollUpDown>("WheelScroll", root);
+            Set(scroll, "_m_RectLT", Obj("WheelAreaLT", root, new Vector3(0, 1136, 0)).transform);
+            Set(scroll, "_m_RectRB", Obj("WheelAreaRB", root, new Vector3(640, 0, 0)).transform);
+            Set(Set(Add<ScrollTest>("ScrollTest", root), "m_TanKate", wheel), "m_Scroll", scroll);
+            TanKate[] spinning = Enumerable.Range(0, 4).Select(i => Add<TanKate>("SpinningTanKate" + i, root)).ToArray();
+            foreach (TanKate t in spinning) Set(t, "m_ChildTrans", Obj("Child", t.transform).transform);
+            Set(Add<TanKateTset>("TanKateTset", root), "m_TanKateArray", spinning);
+            Add<BMFont>("BMFont", canvas);
         }
 
         static void Game()
