@@ -91,16 +91,6 @@ namespace Example
                     Engine.Frame(FRAME);
                     return "";
                 case "show": return Show();
-                case "dump": return Dump();
-                case "auto":
-                    for (float t = 0; t < F(1); t += FRAME * 2)
-                    {
-                        int[] row = MapData.Ins.GetLine(MapData.Ins.CurntTop);
-                        int lane = Array.IndexOf(row, 0);
-                        if (lane >= 0 && !Object.FindObjectsOfType<Bullet>().Any(b => !b.GetComponent<Rigidbody>().isKinematic)) Run("key", "QWER"[lane].ToString());
-                        else Engine.Frame(FRAME);
-                    }
-                    return "";
                 case "prefs": return string.Concat(PlayerPrefs.All.Select(p => p.Key + " = " + p.Value + "\n"));
                 default: throw new ArgumentException("unknown command " + words[0]);
             }
@@ -113,17 +103,6 @@ namespace Example
             if (g == null) throw new ArgumentException("no active button " + name);
             if (g.GetComponent<Button>() != null) g.GetComponent<Button>().Press();
             else g.GetComponent<Toggle>().Press();
-        }
-
-        static string Dump()
-        {
-            StringWriter w = new StringWriter();
-            w.WriteLine("state=" + Builder.Get(GameProcess.Ins, "s_GameState") + " top=" + MapData.Ins.CurntTop + " wall=" + TopWall.Position.z + " topbox=" + TopBoxPos.PosiztionZ + " collide=" + TopPosRayCheck.Ins.IsCollide + " score=" + GameProcess.Ins.Score + " time=" + Time.time);
-            foreach (Bullet b in Object.FindObjectsOfType<Bullet>()) w.WriteLine(" bullet " + b.transform.position + " kin=" + b.GetComponent<Rigidbody>().isKinematic);
-            if (TeachInputCenter.Ins != null) w.WriteLine(" key=" + Builder.Get(TeachInputCenter.Ins, "s_CurntKeyTouch") + " mode=" + Builder.Get(TeachInputCenter.Ins, "s_CurntMode"));
-            foreach (Line l in Engine.AllObjects.Select(o => o.GetComponent<Line>()).Where(l => l != null && l.Index >= MapData.Ins.CurntTop - 1).OrderBy(l => l.Index).Take(6))
-                w.WriteLine(" line " + l.Index + " z=" + l.transform.position.z.ToString("F2") + " map=" + string.Join("", MapData.Ins.GetLine(l.Index)) + " boxes=" + string.Join("", l.GetComponentsInChildren<Box>().Select(b => b.GetComponent<BoxCollider>().enabled ? "1" : "0")));
-            return w.ToString();
         }
 
         /// <summary>What the screen shows: the scene and every active text that says something.</summary>

@@ -154,7 +154,7 @@ namespace Example
             Button("PauseToMenuButton", pause.transform, pause.GetComponent<PauseMenu>().ToMenu);
             Set(Obj("ScoreShow", canvas, typeof(ScoreShow)).GetComponent<ScoreShow>(), "m_Text", Label("Score", canvas));
             Obj("GameText", canvas, typeof(Text), typeof(Outline), typeof(Shadow), typeof(GameText));
-            Obj("TopScore", canvas, typeof(TopScore));
+            Set(Obj("TopScore", canvas, typeof(TopScore)).GetComponent<TopScore>(), "m_Text", Label("TopScoreText", canvas));
 
             ContinueCanvas cont = Obj("ContinueCanvas", canvas, typeof(ContinueCanvas)).GetComponent<ContinueCanvas>();
             Transform contPanel = Obj("ContinuePanel", cont.transform, typeof(RectTransform)).transform;
@@ -298,8 +298,8 @@ namespace Example
             Set(process, "m_PauseMenu", pause);
             Button("ResumeButton", pause.transform, pause.GetComponent<PauseMenu>().Resume);
             Button("PauseToMenuButton", pause.transform, pause.GetComponent<PauseMenu>().ToMenu);
-            Obj("ScoreShow", canvas, typeof(ScoreShow));
-            Obj("TopScore", canvas, typeof(TopScore));
+            Set(Obj("ScoreShow", canvas, typeof(ScoreShow)).GetComponent<ScoreShow>(), "m_Text", Label("Score", canvas));
+            Set(Obj("TopScore", canvas, typeof(TopScore)).GetComponent<TopScore>(), "m_Text", Label("TopScoreText", canvas));
             Obj("GameOverPanelBotton", canvas, typeof(GameOverPanelBotton));
             ResetButton reset = Obj("ResetButtons", canvas, typeof(ResetButton)).GetComponent<ResetButton>();
             Set(reset, "m_NativeShare", Add<NativeShare>("NativeShare"));

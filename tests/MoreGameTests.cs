@@ -98,3 +98,15 @@ public class ComponentTests : Fresh
         Assert.Equal("ok", started);
     }
 }
+
+public class LeaderboardTests : GameFresh
+{
+    [Fact]
+    public void Job06_Leaderboard_TheButtonShowsIt()
+    {
+        ReadyRound();
+        Do("wait 1");
+        Do("click LeaderboardButton");
+        Assert.Equal(1, Social.LeaderboardShown);
+    }
+}

@@ -66,7 +66,7 @@ public class RoundTests : GameFresh
         ToResult();
         Assert.Equal(8, State);
         Assert.Equal(score, Archive.BestScore);
-        Assert.Contains("Text: Top Score " + score, Screen);
+        Assert.Contains("TopScoreText: Top Score " + score, Screen);
         Assert.Contains(GameCenterManager.BEST_SCORE_BOARD, Social.Scores.Keys);
         Assert.Equal(score, Social.Scores[GameCenterManager.BEST_SCORE_BOARD].Last());
 

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's player loop. The host (the start in example/, or a test)
 // registers how each scene is built, loads one, and runs frames; this class runs the scripts'
 // messages in Unity's order: a scene's Awake/OnEnable before any Start, Start before the first
-// Update, then Update, Invoke, coroutines, LateUpdate, OnGUI, destroys and level loads.
+// Update, then Update, Invoke, LateUpdate, OnGUI, destroys and level loads.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,7 +16,6 @@ namespace UnityEngine
 
         internal static List<GameObject> s_Objects = new List<GameObject>();
         internal static List<KeyValuePair<Object, float>> s_PendingDestroy = new List<KeyValuePair<Object, float>>();
-        internal static List<Coroutine> s_Coroutines = new List<Coroutine>();
         internal static bool s_Loading;
         static Dictionary<string, Action> s_Scenes = new Dictionary<string, Action>();
         static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> s_Messages = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
@@ -31,7 +30,6 @@ namespace UnityEngine
         public static void RegisterScene(string name, Action build) { s_Scenes[name] = build; }
         /// <summary>Every object of the scene, active or not, and those kept across loads.</summary>
         public static IEnumerable<GameObject> AllObjects { get { return s_Objects.ToArray(); } }
-        public static IEnumerable<string> SceneNames { get { return s_Scenes.Keys; } }
 
         /// <summary>Turns a built object into a prefab: an asset outside the scene that Instantiate clones.</summary>
         public static T MakePrefab<T>(T obj) where T : Object
@@ -58,9 +56,6 @@ namespace UnityEngine
             foreach (GameObject g in s_Objects.Skip(first).ToArray())
                 foreach (MonoBehaviour b in g.m_Components.OfType<MonoBehaviour>().ToArray())
                     if (!b.m_Awoken && g.activeInHierarchy) Wake(b);
-            foreach (GameObject g in s_Objects.Where(o => o.m_DontDestroy).ToArray())
-                foreach (MonoBehaviour b in g.m_Components.OfType<MonoBehaviour>().ToArray())
-                    if (IsLive(b)) Send(b, "OnLevelWasLoaded", Application.loadedLevel);
         }
 
         /// <summary>Runs one frame of dt seconds (unscaled).</summary>
@@ -71,9 +66,6 @@ namespace UnityEngine
             Physics.Step(Time.deltaTime);
             foreach (MonoBehaviour b in Live()) if (b.m_Started && IsLive(b)) Send(b, "Update");
             RunInvokes();
-            foreach (Coroutine c in s_Coroutines.ToArray())
-                if (c.Owner == null) s_Coroutines.Remove(c);
-                else if (c.WaitUntil <= Time.time && c.Frame != Time.frameCount && IsLive(c.Owner)) Step(c);
             foreach (MonoBehaviour b in Live()) if (b.m_Started && IsLive(b)) Send(b, "LateUpdate");
             foreach (MonoBehaviour b in Live()) if (b.m_Started && IsLive(b)) Send(b, "OnGUI");
             foreach (KeyValuePair<Object, float> p in s_PendingDestroy.ToArray())
@@ -104,17 +96,6 @@ namespace UnityEngine
                         if (i.Repeat > 0) i.Due += i.Repeat; else b.m_Invokes.Remove(i);
                         Send(b, i.Method);
                     }
-        }
-
-        internal static void Step(Coroutine c)
-        {
-            c.Frame = Time.frameCount;
-            bool more;
-            try { more = c.Routine.MoveNext(); }
-            catch (Exception e) { s_Coroutines.Remove(c); Report(e); return; }
-            if (!more) { s_Coroutines.Remove(c); return; }
-            WaitForSeconds w = c.Routine.Current as WaitForSeconds;
-            c.WaitUntil = Time.time + (w != null ? w.Seconds : 0f);
         }
 
         static IEnumerable<MonoBehaviour> Live()
@@ -175,11 +156,7 @@ namespace UnityEngine
             if (m == null) return;
             ParameterInfo[] ps = m.GetParameters();
             object[] args = ps.Length == 0 ? null : new object[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
-            try
-            {
-                object r = m.Invoke(b, args);
-                if (r is IEnumerator) b.StartCoroutine((IEnumerator)r);
-            }
+            try { m.Invoke(b, args); }
             catch (TargetInvocationException e) { Report(e.InnerException); }
         }
 
@@ -217,7 +194,7 @@ namespace UnityEngine
                 Send(b, "OnDestroy");
             }
             c.m_Destroyed = true;
-            if (b != null) { b.m_Invokes.Clear(); s_Coroutines.RemoveAll(x => x.Owner == b); }
+            if (b != null) b.m_Invokes.Clear();
         }
 
         #region Instantiate

@@ -25,7 +25,6 @@ namespace UnityEngine
         public override bool Equals(object o) { return ReferenceEquals(this, o) || (o == null && m_Destroyed); }
         public override int GetHashCode() { return base.GetHashCode(); }
         public override string ToString() { return name; }
-        public int GetInstanceID() { return base.GetHashCode(); }
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
         public static void Destroy(Object obj, float t)
@@ -33,7 +32,6 @@ namespace UnityEngine
             if (obj == null) return;
             Engine.s_PendingDestroy.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
         }
-        public static void DestroyImmediate(Object obj) { if (obj != null) Engine.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object obj)
         {
             GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
@@ -99,7 +97,6 @@ namespace UnityEngine
             m_Active = value;
             Engine.ActivationChanged(before, Engine.ActiveBehaviours(this));
         }
-        public bool CompareTag(string t) { return tag == t; }
 
         public Component AddComponent(Type type)
         {
@@ -148,7 +145,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive = false) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
-        public bool CompareTag(string t) { return m_GameObject.tag == t; }
         public void SendMessage(string method, object value = null) { m_GameObject.SendMessage(method, value); }
     }
 
@@ -185,32 +181,13 @@ namespace UnityEngine
         public bool IsInvoking(string methodName) { return m_Invokes.Any(i => i.Method == methodName); }
         public bool IsInvoking() { return m_Invokes.Count > 0; }
 
-        public Coroutine StartCoroutine(IEnumerator routine)
-        {
-            Coroutine c = new Coroutine { Owner = this, Routine = routine };
-            Engine.s_Coroutines.Add(c);
-            Engine.Step(c);
-            return c;
-        }
-        public void StopAllCoroutines() { Engine.s_Coroutines.RemoveAll(c => c.Owner == this); }
-        public static void print(object message) { Debug.Log(message); }
     }
 
-    public sealed class Coroutine
+    /// <summary>Kept for the scripts' coroutines; nothing here starts one.</summary>
+    public sealed class WaitForSeconds
     {
-        internal MonoBehaviour Owner;
-        internal IEnumerator Routine;
-        internal float WaitUntil;
-        internal int Frame = -1;
+        public WaitForSeconds(float seconds) { }
     }
-
-    public class YieldInstruction { }
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal float Seconds;
-        public WaitForSeconds(float seconds) { Seconds = seconds; }
-    }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
 
     [Flags] public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
 

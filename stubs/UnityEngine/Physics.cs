@@ -13,9 +13,7 @@ namespace UnityEngine
         public Vector3 velocity, angularVelocity;
         public bool isKinematic, useGravity = true;
         public float mass = 1f, drag, angularDrag = 0.05f;
-        public void AddForce(Vector3 force) { velocity += force / mass * Time.fixedDeltaTime; }
         public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-        public void MovePosition(Vector3 p) { transform.position = p; }
     }
 
     public class ConstantForce : Behaviour
@@ -49,7 +47,6 @@ namespace UnityEngine
         public float distance;
         public Collider collider;
         public Transform transform { get { return collider == null ? null : collider.transform; } }
-        public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
     }
 
     public struct LayerMask
@@ -58,7 +55,6 @@ namespace UnityEngine
         public static List<string> Names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "Box", "LineEnd" };
         public int value;
         public static int NameToLayer(string name) { return Names.IndexOf(name); }
-        public static string LayerToName(int layer) { return layer >= 0 && layer < Names.Count ? Names[layer] : ""; }
         public static int GetMask(params string[] names) { return names.Select(NameToLayer).Where(l => l >= 0).Aggregate(0, (m, l) => m | (1 << l)); }
         public static implicit operator int(LayerMask m) { return m.value; }
         public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }

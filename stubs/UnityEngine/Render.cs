@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's rendering, audio, particles and animation: nothing is drawn or
 // played. Materials, meshes, sprites, textures and clips are blank placeholders that keep what is
-// set on them; components keep their settings and count what they were asked to do.
+// set on them; components keep their settings.
 using System;
 using System.Collections.Generic;
 
@@ -19,13 +19,9 @@ namespace UnityEngine
         public Material(Material source) { shader = source.shader; name = source.name; m_Values = new Dictionary<string, object>(source.m_Values); }
         public Material() { }
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
         public void SetFloat(string n, float v) { m_Values[n] = v; }
-        public float GetFloat(string n) { object v; return m_Values.TryGetValue(n, out v) ? (float)v : 0f; }
         public void SetColor(string n, Color v) { m_Values[n] = v; }
         public Color GetColor(string n) { object v; return m_Values.TryGetValue(n, out v) ? (Color)v : Color.white; }
-        public void SetTexture(string n, Texture v) { m_Values[n] = v; }
-        public Texture GetTexture(string n) { object v; return m_Values.TryGetValue(n, out v) ? (Texture)v : null; }
         public void SetVector(string n, Vector4 v) { m_Values[n] = v; }
     }
 
@@ -36,8 +32,6 @@ namespace UnityEngine
         public int[] triangles = new int[0];
         public Color[] colors = new Color[0];
         public void Clear() { vertices = new Vector3[0]; uv = new Vector2[0]; triangles = new int[0]; colors = new Color[0]; }
-        public void RecalculateNormals() { }
-        public void RecalculateBounds() { }
     }
 
     public class Texture : Object
@@ -51,7 +45,6 @@ namespace UnityEngine
         public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
         public void ReadPixels(Rect source, int destX, int destY) { }
         public void Apply() { }
-        public byte[] EncodeToPNG() { return new byte[0]; }
     }
     public enum TextureFormat { RGB24 = 3, ARGB32 = 5, RGBA32 = 4 }
 
@@ -75,17 +68,13 @@ namespace UnityEngine
         Material m_Material;
         /// <summary>As in Unity, reading the material of a renderer without one gives it its own.</summary>
         public Material material { get { return m_Material ?? (m_Material = new Material()); } set { m_Material = value; } }
-        public Material sharedMaterial { get { return m_Material; } set { m_Material = value; } }
         public Material[] materials = new Material[0];
-        public int sortingOrder;
-        public string sortingLayerName = "Default";
     }
     public class MeshRenderer : Renderer { }
     public class MeshFilter : Component
     {
         Mesh m_Mesh;
         public Mesh mesh { get { return m_Mesh ?? (m_Mesh = new Mesh()); } set { m_Mesh = value; } }
-        public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; } }
     }
     public class SpriteRenderer : Renderer
     {
@@ -104,15 +93,13 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public float emissionRate = 10f, startSize = 1f, startRotation, startSpeed = 5f, startLifetime = 5f, duration = 5f;
-        public Color startColor = Color.white;
         public bool loop = true, playOnAwake = true;
-        public int particleCount { get; private set; }
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
         public void Pause() { isPlaying = false; }
-        public void Clear() { particleCount = 0; }
-        public void Emit(int count) { particleCount += count; }
+        public void Clear() { }
+        public void Emit(int count) { }
     }
 
     public class AudioClip : Object { public float length; }
@@ -120,36 +107,30 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f, pitch = 1f, time;
+        public float time;
         public bool loop, mute, playOnAwake = true;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; time = 0; }
-        public void PlayOneShot(AudioClip c) { }
         public void Stop() { isPlaying = false; }
         public void Pause() { isPlaying = false; }
-        public void UnPause() { isPlaying = clip != null || isPlaying; }
     }
 
     public class Animator : Behaviour
     {
         public float speed = 1f;
-        /// <summary>The triggers and values the scripts set, kept as given.</summary>
-        public readonly List<string> Triggers = new List<string>();
-        public void SetTrigger(string n) { Triggers.Add(n); }
-        public void ResetTrigger(string n) { Triggers.Remove(n); }
-        public void Play(string state) { Triggers.Add(state); }
-        public void SetBool(string n, bool v) { }
-        public void SetInteger(string n, int v) { }
+        /// <summary>The triggers the scripts set, kept as given.</summary>
+        readonly List<string> m_Triggers = new List<string>();
+        public void SetTrigger(string n) { m_Triggers.Add(n); }
+        public void Play(string state) { m_Triggers.Add(state); }
         public void SetFloat(string n, float v) { }
     }
 
     public class Light : Behaviour
     {
         public Color color = Color.white;
-        public float intensity = 1f, range = 10f;
+        public float range = 10f;
     }
 
-    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
 
     public class Camera : Behaviour
     {
@@ -157,8 +138,6 @@ namespace UnityEngine
         public float orthographicSize = 5f, fieldOfView = 60f, depth;
         public Color backgroundColor = Color.black;
         public RenderTexture targetTexture;
-        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-        public int cullingMask = -1;
         public static Camera main
         {
             get { GameObject g = GameObject.FindWithTag("MainCamera"); return g == null ? null : g.GetComponent<Camera>(); }
@@ -174,13 +153,6 @@ namespace UnityEngine
             float half = orthographic ? orthographicSize : Math.Max(local.z, 0.01f) * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
             float aspect = (float)pixelWidth / pixelHeight;
             return new Vector3((local.x / (half * aspect) + 1f) * 0.5f * pixelWidth, (local.y / half + 1f) * 0.5f * pixelHeight, local.z);
-        }
-        public Vector3 ScreenToWorldPoint(Vector3 s)
-        {
-            float half = orthographic ? orthographicSize : Math.Max(s.z, 0.01f) * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-            float aspect = (float)pixelWidth / pixelHeight;
-            Vector3 local = new Vector3((s.x / pixelWidth * 2f - 1f) * half * aspect, (s.y / pixelHeight * 2f - 1f) * half, s.z);
-            return transform.position + transform.rotation * local;
         }
     }
 }

@@ -12,7 +12,6 @@ namespace UnityEngine
     {
         public static float time, deltaTime, unscaledDeltaTime, unscaledTime, realtimeSinceStartup;
         public static float timeScale = 1f;
-        public static float fixedDeltaTime = 0.02f;
         public static int frameCount;
         internal static void Advance(float dt)
         {
@@ -21,13 +20,9 @@ namespace UnityEngine
         }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-
     public struct Touch
     {
-        public int fingerId;
-        public Vector2 position, deltaPosition;
-        public TouchPhase phase;
+        public Vector2 position;
     }
 
     public enum KeyCode
@@ -38,45 +33,30 @@ namespace UnityEngine
 
     public static class Input
     {
-        static HashSet<KeyCode> s_Held = new HashSet<KeyCode>(), s_Down = new HashSet<KeyCode>(), s_Release = new HashSet<KeyCode>();
+        static HashSet<KeyCode> s_Held = new HashSet<KeyCode>(), s_Down = new HashSet<KeyCode>();
         static List<Touch> s_Touches = new List<Touch>();
         public static Vector3 mousePosition;
-        static bool s_Mouse, s_MouseDown;
 
         public static bool GetKey(KeyCode k) { return s_Held.Contains(k); }
-        public static bool GetKey(string name) { return s_Held.Contains(Parse(name)); }
+        public static bool GetKey(string name) { return s_Held.Contains((KeyCode)Enum.Parse(typeof(KeyCode), name, true)); }
         public static bool GetKeyDown(KeyCode k) { return s_Down.Contains(k); }
-        public static bool GetKeyDown(string name) { return s_Down.Contains(Parse(name)); }
-        public static bool GetKeyUp(KeyCode k) { return !s_Held.Contains(k) && s_Release.Contains(k); }
-        public static bool GetMouseButton(int b) { return b == 0 && s_Mouse; }
-        public static bool GetMouseButtonDown(int b) { return b == 0 && s_MouseDown; }
         public static Touch[] touches { get { return s_Touches.ToArray(); } }
         public static int touchCount { get { return s_Touches.Count; } }
-        public static Touch GetTouch(int i) { return s_Touches[i]; }
-
-        static KeyCode Parse(string name) { return name == "escape" ? KeyCode.Escape : (KeyCode)Enum.Parse(typeof(KeyCode), name, true); }
 
         #region host
         /// <summary>The host presses (true) or releases a key.</summary>
         public static void SetKey(KeyCode k, bool held)
         {
             if (held && s_Held.Add(k)) s_Down.Add(k);
-            if (!held && s_Held.Remove(k)) s_Release.Add(k);
+            if (!held) s_Held.Remove(k);
         }
-        /// <summary>The host sets the fingers now on the screen; a finger missing from the last set began.</summary>
+        /// <summary>The host sets the fingers now on the screen; the first one is the mouse too.</summary>
         public static void SetTouches(params Vector2[] positions)
         {
-            List<Touch> last = s_Touches;
-            s_Touches = positions.Select((p, i) =>
-            {
-                bool was = i < last.Count;
-                return new Touch { fingerId = i, position = p, deltaPosition = was ? p - last[i].position : Vector2.zero, phase = was ? (p == last[i].position ? TouchPhase.Stationary : TouchPhase.Moved) : TouchPhase.Began };
-            }).ToList();
-            s_Mouse = positions.Length > 0;
-            s_MouseDown = s_Mouse && last.Count == 0;
-            if (s_Mouse) mousePosition = positions[0];
+            s_Touches = positions.Select(p => new Touch { position = p }).ToList();
+            if (positions.Length > 0) mousePosition = positions[0];
         }
-        internal static void EndFrame() { s_Down.Clear(); s_Release.Clear(); s_MouseDown = false; }
+        internal static void EndFrame() { s_Down.Clear(); }
         #endregion
     }
 
@@ -90,7 +70,6 @@ namespace UnityEngine
     {
         /// <summary>The device's screen in pixels; the host may set it.</summary>
         public static int width = 640, height = 1136;
-        public static float dpi = 326f;
     }
 
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
@@ -113,13 +92,9 @@ namespace UnityEngine
         public static string bundleIdentifier = "com.nortalix.game";
         public static string persistentDataPath { get { return PlayerPrefs.Folder; } }
         public static string loadedLevelName { get { return Engine.LoadedScene; } }
-        public static int loadedLevel { get { return Engine.SceneNames.ToList().IndexOf(Engine.LoadedScene); } }
         /// <summary>Takes effect at the end of the frame.</summary>
         public static void LoadLevel(string name) { Engine.s_PendingLevel = name; }
-        public static void LoadLevel(int index) { Engine.s_PendingLevel = Engine.SceneNames.ElementAt(index); }
-        public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
         public static void CaptureScreenshot(string file) { File.WriteAllBytes(Path.Combine(PlayerPrefs.Folder, file), new byte[0]); }
-        public static void Quit() { Debug.Log("Quit"); }
     }
 
     public static class PlayerPrefs
@@ -171,26 +146,17 @@ namespace UnityEngine
         public static IDictionary<string, string> All { get { return new SortedDictionary<string, string>(Values); } }
 
         public static void SetInt(string key, int value) { Set(key, value.ToString()); }
-        public static void SetFloat(string key, float value) { Set(key, value.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
         public static int GetInt(string key, int defaultValue = 0)
         {
             string v; int r;
             return Values.TryGetValue(key, out v) && int.TryParse(v, out r) ? r : defaultValue;
         }
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            string v; float r;
-            return Values.TryGetValue(key, out v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out r) ? r : defaultValue;
-        }
         public static string GetString(string key, string defaultValue = "")
         {
             string v;
             return Values.TryGetValue(key, out v) ? v : defaultValue;
         }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { Values.Remove(key); }
-        public static void DeleteAll() { Values.Clear(); }
     }
 
     public static class Debug
@@ -215,13 +181,10 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name;
-        public int buildIndex;
     }
 
     public static class SceneManager
     {
-        public static Scene GetActiveScene() { return new Scene { name = Application.loadedLevelName, buildIndex = Application.loadedLevel }; }
-        public static void LoadScene(string name) { Application.LoadLevel(name); }
-        public static void LoadScene(int index) { Application.LoadLevel(index); }
+        public static Scene GetActiveScene() { return new Scene { name = Application.loadedLevelName }; }
     }
 }

@@ -13,8 +13,6 @@ namespace UnityEngine.Events
     {
         List<UnityAction> m_Calls = new List<UnityAction>();
         public void AddListener(UnityAction call) { m_Calls.Add(call); }
-        public void RemoveListener(UnityAction call) { m_Calls.Remove(call); }
-        public void RemoveAllListeners() { m_Calls.Clear(); }
         public void Invoke() { foreach (UnityAction a in m_Calls.ToArray()) a(); }
     }
 
@@ -22,7 +20,6 @@ namespace UnityEngine.Events
     {
         List<UnityAction<T0>> m_Calls = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) { m_Calls.Add(call); }
-        public void RemoveAllListeners() { m_Calls.Clear(); }
         public void Invoke(T0 arg) { foreach (UnityAction<T0> a in m_Calls.ToArray()) a(arg); }
     }
 }
@@ -36,7 +33,6 @@ namespace UnityEngine.UI
         public static Material defaultGraphicMaterial = new Material { name = "Default UI Material" };
         public Color color = Color.white;
         public Material material;
-        public bool raycastTarget = true;
         public RectTransform rectTransform { get { return transform as RectTransform; } }
     }
 
@@ -51,7 +47,6 @@ namespace UnityEngine.UI
     public class Image : Graphic
     {
         public Sprite sprite;
-        public float fillAmount = 1f;
     }
 
     public class RawImage : Graphic
@@ -98,7 +93,6 @@ namespace UnityEngine.UI
 
     public class Shadow : MonoBehaviour
     {
-        public Color effectColor = new Color(0, 0, 0, 0.5f);
         public Vector2 effectDistance = new Vector2(1, -1);
     }
 
@@ -111,7 +105,6 @@ namespace UnityEngine.SocialPlatforms
     {
         bool authenticated { get; }
         string id { get; }
-        string userName { get; }
         void Authenticate(Action<bool> callback);
     }
 }
@@ -130,7 +123,6 @@ namespace UnityEngine
         {
             public bool authenticated { get; set; }
             public string id { get { return authenticated ? "local-player" : "0"; } }
-            public string userName { get { return authenticated ? "Player" : ""; } }
             public void Authenticate(Action<bool> callback) { authenticated = true; if (callback != null) callback(true); }
         }
         static LocalUser s_User = new LocalUser();
