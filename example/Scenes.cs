@@ -83,11 +83,7 @@ namespace Example
             }
             Obj("LanguageShow", panel.transform, typeof(Text), typeof(LanguageShowButton));
             Button("LanguageButton", panel.transform, option.ShowLanguagePanel);
-            GameObject restored = Obj("PurchasesRestoredPanel", menu);
-            Set(option, "m_PurchasesRestoredPanelRoot", restored);
-            Set(option, "m_PurchasesRestoredPanelText", Label("PurchasesRestoredText", restored.transform).gameObject);
-            Set(option, "m_PurchasesRestoredPanelWait", Obj("Wait", restored.transform, typeof(Text), typeof(WaitText)));
-            Button("ClosePurchasesRestoredButton", restored.transform, option.ClosePurchasesRestoredPanel);
+            GameObject restored = RestoredPanel(option, menu, "PurchasesRestored", option.ClosePurchasesRestoredPanel);
             LanguagePanel languages = Add<LanguagePanel>("LanguagePanel", menu);
             Set(option, "m_LanguagePanel", languages.gameObject);
             foreach (SystemLanguage l in new[] { SystemLanguage.English, SystemLanguage.ChineseSimplified, SystemLanguage.ChineseTraditional, SystemLanguage.Japanese, SystemLanguage.French, SystemLanguage.German, SystemLanguage.Italian, SystemLanguage.Korean, SystemLanguage.Portuguese, SystemLanguage.Russian, SystemLanguage.Spanish })
@@ -147,14 +143,8 @@ namespace Example
             Fingers(canvas);
 
             // Round screens
-            Set(process, "m_PauseButton", Button("PauseButton", canvas, process.GamePause).gameObject);
-            GameObject pause = Obj("PauseMenu", canvas, typeof(PauseMenu));
-            Set(process, "m_PauseMenu", pause);
-            Button("ResumeButton", pause.transform, pause.GetComponent<PauseMenu>().Resume);
-            Button("PauseToMenuButton", pause.transform, pause.GetComponent<PauseMenu>().ToMenu);
-            Set(Obj("ScoreShow", canvas, typeof(ScoreShow)).GetComponent<ScoreShow>(), "m_Text", Label("Score", canvas));
+            RoundScreens(process, canvas);
             Obj("GameText", canvas, typeof(Text), typeof(Outline), typeof(Shadow), typeof(GameText));
-            Set(Obj("TopScore", canvas, typeof(TopScore)).GetComponent<TopScore>(), "m_Text", Label("TopScoreText", canvas));
 
             ContinueCanvas cont = Obj("ContinueCanvas", canvas, typeof(ContinueCanvas)).GetComponent<ContinueCanvas>();
             Transform contPanel = Obj("ContinuePanel", cont.transform, typeof(RectTransform)).transform;
@@ -174,7 +164,6 @@ namespace Example
             Button("ShareButton", resetRoot, reset.Share);
             Set(reset, "m_MoreGamesButton", Button("MoreGamesButton", resetRoot, reset.ShowMoreGames).gameObject);
             Set(reset, "m_NativeShare", Add<NativeShare>("NativeShare"));
-            Obj("GameOverPanelBotton", canvas, typeof(GameOverPanelBotton));
             Set(process, "m_GameOverBG", Obj("GameOverBG", canvas, typeof(Image), typeof(GameOverBGManager)).GetComponent<GameOverBGManager>());
             ProModePanel unlock = Obj("ProModePanel", canvas, typeof(ProModePanel)).GetComponent<ProModePanel>();
             Set(unlock, "m_MaskRoot", Obj("UnlockMask", unlock.transform));
@@ -230,11 +219,7 @@ namespace Example
             Obj("CoinCount", canvas, typeof(Text), typeof(CoinShow));
             GameScenePurchasesRestore restore = Obj("GameScenePurchasesRestore", canvas, typeof(GameScenePurchasesRestore)).GetComponent<GameScenePurchasesRestore>();
             Button("GameRestoreButton", buyPanel.transform, restore.RestorePurchasesClick);
-            GameObject restored = Obj("GameRestoredPanel", canvas);
-            Set(restore, "m_PurchasesRestoredPanelRoot", restored);
-            Set(restore, "m_PurchasesRestoredPanelText", Label("GameRestoredText", restored.transform).gameObject);
-            Set(restore, "m_PurchasesRestoredPanelWait", Obj("Wait", restored.transform, typeof(Text), typeof(WaitText)));
-            Button("CloseGameRestoreButton", restored.transform, restore.ClosePurchasesRestoredPanel);
+            GameObject restored = RestoredPanel(restore, canvas, "GameRestored", restore.ClosePurchasesRestoredPanel);
             Obj("EntryGiftButton", canvas, typeof(EntryGiftButton)).GetComponent<EntryGiftButton>().m_ADCoins = adCoins;
 
             // After a round
@@ -278,7 +263,7 @@ namespace Example
             Button("LeaderboardButton", board.transform, board.Click);
 
             Fill(Engine.AllObjects.ToArray());
-            foreach (GameObject g in new[] { pause, selectPanel, buyPanel, restored, resetRoot.gameObject, (GameObject)Get(rules, "m_Root"), (GameObject)Get(recHint, "m_RecTutorialObject"), (GameObject)Get(unlock, "m_MaskRoot"), (GameObject)Get(rulesCanvas, "m_TutorialRoot") }) g.SetActive(false);
+            foreach (GameObject g in new[] { selectPanel, buyPanel, restored, resetRoot.gameObject, (GameObject)Get(rules, "m_Root"), (GameObject)Get(recHint, "m_RecTutorialObject"), (GameObject)Get(unlock, "m_MaskRoot"), (GameObject)Get(rulesCanvas, "m_TutorialRoot") }) g.SetActive(false);
         }
 
         static void Teach()
@@ -293,18 +278,35 @@ namespace Example
             Set(lessons, "m_Magier", Obj("Magier", canvas, typeof(Image), typeof(MagierManager)).GetComponent<MagierManager>());
             Set(lessons, "m_RightArrow", Button("NextLessonButton", canvas, lessons.NextLesson).gameObject);
             Set(lessons, "m_LeftArrow", Button("PreLessonButton", canvas, lessons.PreLesson).gameObject);
+            RoundScreens(process, canvas);
+            ResetButton reset = Obj("ResetButtons", canvas, typeof(ResetButton)).GetComponent<ResetButton>();
+            Set(reset, "m_NativeShare", Add<NativeShare>("NativeShare"));
+            Fill(Engine.AllObjects.ToArray());
+        }
+
+        /// <summary>The pause button and menu (hidden), the score, the top score and the game-over panel.</summary>
+        static void RoundScreens(GameProcess process, Transform canvas)
+        {
             Set(process, "m_PauseButton", Button("PauseButton", canvas, process.GamePause).gameObject);
             GameObject pause = Obj("PauseMenu", canvas, typeof(PauseMenu));
             Set(process, "m_PauseMenu", pause);
             Button("ResumeButton", pause.transform, pause.GetComponent<PauseMenu>().Resume);
             Button("PauseToMenuButton", pause.transform, pause.GetComponent<PauseMenu>().ToMenu);
+            pause.SetActive(false);
             Set(Obj("ScoreShow", canvas, typeof(ScoreShow)).GetComponent<ScoreShow>(), "m_Text", Label("Score", canvas));
             Set(Obj("TopScore", canvas, typeof(TopScore)).GetComponent<TopScore>(), "m_Text", Label("TopScoreText", canvas));
             Obj("GameOverPanelBotton", canvas, typeof(GameOverPanelBotton));
-            ResetButton reset = Obj("ResetButtons", canvas, typeof(ResetButton)).GetComponent<ResetButton>();
-            Set(reset, "m_NativeShare", Add<NativeShare>("NativeShare"));
-            Fill(Engine.AllObjects.ToArray());
-            pause.SetActive(false);
+        }
+
+        /// <summary>The panel that answers a restore of purchases: a wait text, then the answer.</summary>
+        static GameObject RestoredPanel(Component owner, Transform parent, string name, UnityEngine.Events.UnityAction close)
+        {
+            GameObject panel = Obj(name + "Panel", parent);
+            Set(owner, "m_PurchasesRestoredPanelRoot", panel);
+            Set(owner, "m_PurchasesRestoredPanelText", Label(name + "Text", panel.transform).gameObject);
+            Set(owner, "m_PurchasesRestoredPanelWait", Obj("Wait", panel.transform, typeof(Text), typeof(WaitText)));
+            Button("Close" + name + "Button", panel.transform, close);
+            return panel;
         }
 
         /// <summary>The two marks a slide step apart: 100 screen points.</summary>

@@ -65,3 +65,17 @@ public class ShopTests : GameFresh
         Assert.Equal(3, Archive.Bullet);
     }
 }
+
+public class GameRestoreTests : GameFresh
+{
+    [Fact]
+    public void Job05_RestorePurchases_InTheGameSceneToo()
+    {
+        ReadyRound();
+        Do("click BuyCoinButton");
+        Do("click GameRestoreButton");
+        Assert.Contains("GameRestoredText: Purchases restored", Screen);
+        Do("click CloseGameRestoredButton");
+        Assert.True(GameObject.Find("GameRestoredPanel") == null);
+    }
+}
