@@ -4,12 +4,12 @@ using Xunit;
 
 public class TeachTests : Fresh
 {
-    /// <summary>The lane the finger hint points at, waiting for it to show; -1 when none shows.</summary>
-    int Finger(string kind)
+    /// <summary>The lane the finger hint (of one of the kinds) points at, waiting for it to show; -1 when none shows.</summary>
+    int Finger(params string[] kinds)
     {
         for (int i = 0; i < 12; i++)
         {
-            GameObject finger = Engine.AllObjects.FirstOrDefault(g => g.activeInHierarchy && g.name.StartsWith(kind));
+            GameObject finger = Engine.AllObjects.FirstOrDefault(g => g.activeInHierarchy && kinds.Any(k => g.name.StartsWith(k)));
             if (finger != null) return finger.name[finger.name.Length - 1] - '0';
             Do("wait 0.25");
         }
@@ -21,7 +21,7 @@ public class TeachTests : Fresh
     {
         for (int i = 0; i < inputs; i++)
         {
-            int lane = Finger("TapFinger") >= 0 ? Finger("TapFinger") : Finger("SlideFinger");
+            int lane = Finger("TapFinger", "SlideFinger");
             if (lane < 0) return;
             Do("key " + "QWER"[lane]);
             Do("wait 0.6");

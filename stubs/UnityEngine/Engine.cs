@@ -64,10 +64,13 @@ namespace UnityEngine
             Time.Advance(dt);
             foreach (MonoBehaviour b in Live()) if (!b.m_Started && IsLive(b)) { b.m_Started = true; Send(b, "Start"); }
             Physics.Step(Time.deltaTime);
-            foreach (MonoBehaviour b in Live()) if (b.m_Started && IsLive(b)) Send(b, "Update");
+            // Scripts made after this point have not started, so they get none of these messages
+            // this frame: one list serves Update, LateUpdate and OnGUI.
+            MonoBehaviour[] started = Live().Where(b => b.m_Started).ToArray();
+            foreach (MonoBehaviour b in started) if (IsLive(b)) Send(b, "Update");
             RunInvokes();
-            foreach (MonoBehaviour b in Live()) if (b.m_Started && IsLive(b)) Send(b, "LateUpdate");
-            foreach (MonoBehaviour b in Live()) if (b.m_Started && IsLive(b)) Send(b, "OnGUI");
+            foreach (MonoBehaviour b in started) if (IsLive(b)) Send(b, "LateUpdate");
+            foreach (MonoBehaviour b in started) if (IsLive(b)) Send(b, "OnGUI");
             foreach (KeyValuePair<Object, float> p in s_PendingDestroy.ToArray())
                 if (p.Value <= Time.time) { s_PendingDestroy.Remove(p); DestroyNow(p.Key); }
             Input.EndFrame();
