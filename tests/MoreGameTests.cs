@@ -7,14 +7,23 @@ using Xunit;
 public class MoreGameTests : GameFresh
 {
     [Fact]
-    public void Job22_RobotPlay_ZXCVStartsItWithoutScoreAndDFStopsIt()
+    public void Job22_RobotPlay_ZXCVStartsItAndPlaysWithoutMissOrScoreAndDFStopsIt()
     {
         ReadyRound();
+        for (int i = 0; i < 3; i++) MonsterRoutineManager.Ins.Insert(new[] { 0, 1, 1, 1 });
         Do("key Z X C V");
         Assert.True(GamerRobot.Ins.IsWorking);
-        Do("wait 4");
+        int top = MapData.Ins.CurntTop, level = 1;
+        for (int i = 0; i < 300; i++)
+        {
+            Do("wait 0.1");
+            Assert.True(MapData.Ins.CurntTop >= top, "a box was fed in front of the top");
+            Assert.True(ScoreLevel.Ins.CurntScoreLevel >= level, "the score level was reset");
+            top = MapData.Ins.CurntTop;
+            level = ScoreLevel.Ins.CurntScoreLevel;
+        }
         Assert.Equal(3, State);
-        Assert.True(UnityEngine.Object.FindObjectsOfType<Bullet>().Length > 3);
+        Assert.True(level > 1);
         Assert.Equal(0, GameProcess.Ins.Score);
         Do("key D F");
         Assert.False(GamerRobot.Ins.IsWorking);

@@ -19,15 +19,16 @@ public class MapData
 
     private Dictionary<int, int[]> m_Lines = new Dictionary<int, int[]>();
     private HashSet<int> m_CleanLines = new HashSet<int>();
+    /// <summary>The holes of each row, as it was laid, that the walk has not visited yet.</summary>
+    private Dictionary<int, List<int>> m_Unchecked = new Dictionary<int, List<int>>();
     private int m_NextIndex;
     private int m_Top;
-    private int m_CheckLine;
-    private int m_CheckCell;
 
     public void Init()
     {
         m_Lines.Clear();
         m_CleanLines.Clear();
+        m_Unchecked.Clear();
         m_NextIndex = 0;
         m_Top = 0;
         ResetNextRightCheckPoint();
@@ -46,6 +47,7 @@ public class MapData
     public void AddLine(int[] cells)
     {
         m_Lines[m_NextIndex] = (int[])cells.Clone();
+        LayForCheck(m_NextIndex);
         m_NextIndex++;
     }
 
@@ -62,7 +64,7 @@ public class MapData
 
     /// <summary>
     /// A box fed into a cell. A row in front of the top that gets a box (a red box left after its
-    /// row cleared, or a missed shot) is the top again, and the check point goes back to it.
+    /// row cleared, or a missed shot) is the top again, and is laid again for the walk.
     /// </summary>
     public void SetPoint(int cell, int line)
     {
@@ -75,7 +77,7 @@ public class MapData
         if (line < m_Top)
         {
             m_Top = line;
-            ResetNextRightCheckPoint();
+            LayForCheck(line);
         }
     }
 
@@ -110,6 +112,7 @@ public class MapData
     {
         m_Lines[line] = new int[CELL_COUNT];
         m_CleanLines.Add(line);
+        m_Unchecked.Remove(line);
         while (m_CleanLines.Contains(m_Top))
         {
             m_Top++;
@@ -131,32 +134,43 @@ public class MapData
         return 0;
     }
 
+    /// <summary>
+    /// The walk starts again from the top, with each row as it now stands.
+    /// </summary>
     public void ResetNextRightCheckPoint()
     {
-        m_CheckLine = m_Top;
-        m_CheckCell = 0;
+        for (int line = m_Top; line < m_NextIndex; line++)
+        {
+            if (!m_CleanLines.Contains(line)) LayForCheck(line);
+        }
+    }
+
+    private void LayForCheck(int line)
+    {
+        List<int> holes = new List<int>();
+        int[] cells = GetLine(line);
+        for (int cell = 0; cell < CELL_COUNT; cell++)
+        {
+            if (cells[cell] == 0) holes.Add(cell);
+        }
+        m_Unchecked[line] = holes;
     }
 
     /// <summary>
-    /// The lane of the next empty cell from the check point on, moving the check point past it; -1
-    /// when there is none.
+    /// The lane of the first hole, in row order from the top, that the walk has not visited, which
+    /// it then counts as visited; -1 when there is none. A box fed into a row after it was laid
+    /// does not take its hole out of the walk, as that box is most often the bullet fired at it.
     /// </summary>
     public int CheckCurntRightIndex_AndMoveToNextPoint()
     {
-        if (m_CheckLine < m_Top)
+        for (int line = m_Top; line < m_NextIndex; line++)
         {
-            m_CheckLine = m_Top;
-            m_CheckCell = 0;
-        }
-        for (; m_CheckLine < m_NextIndex; m_CheckLine++, m_CheckCell = 0)
-        {
-            int[] cells = GetLine(m_CheckLine);
-            for (; m_CheckCell < CELL_COUNT; m_CheckCell++)
+            List<int> holes;
+            if (m_Unchecked.TryGetValue(line, out holes) && holes.Count > 0)
             {
-                if (cells[m_CheckCell] == 0)
-                {
-                    return m_CheckCell++;
-                }
+                int cell = holes[0];
+                holes.RemoveAt(0);
+                return cell;
             }
         }
         return -1;
