@@ -97,7 +97,6 @@ namespace Example
             { "GameOverBGManager", new[] { typeof(Image) } },
             { "ToyPanelCard", new[] { typeof(Image), typeof(Animator) } },
             { "BulletSelectButton", new[] { typeof(Image), typeof(Button) } },
-            { "GameCenterScoreButton", new[] { typeof(Image), typeof(Button) } },
             { "BuyPanelButton", new[] { typeof(Image), typeof(Button) } },
             { "CoinRebornButton", new[] { typeof(Image), typeof(Button) } },
             { "PowerReleaseCoinRage", new[] { typeof(ParticleSystem) } },

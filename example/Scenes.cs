@@ -89,11 +89,19 @@ namespace Example
             foreach (SystemLanguage l in new[] { SystemLanguage.English, SystemLanguage.ChineseSimplified, SystemLanguage.ChineseTraditional, SystemLanguage.Japanese, SystemLanguage.French, SystemLanguage.German, SystemLanguage.Italian, SystemLanguage.Korean, SystemLanguage.Portuguese, SystemLanguage.Russian, SystemLanguage.Spanish })
                 Button("Language" + l, languages.transform, () => languages.LanguageButtonClick((int)l));
             languages.m_ButtonText = languages.GetComponentsInChildren<Button>(true).Select(b => Label("Text", b.transform, b.name.Substring(8))).ToArray();
-            Add<MenuLanguageSet>("MenuLanguageSet", menu);
+            MenuLanguageSet captions = Add<MenuLanguageSet>("MenuLanguageSet", menu);
+            GameObject unshown = Obj("UnshownCaptions", captions.transform);
+            foreach (string[] c in new[] { new[] { "m_Option", "OptionButton" }, new[] { "m_Sound", "SoundButton" }, new[] { "m_RestorePurchases", "RestorePurchasesButton" },
+                new[] { "m_RateUs", "RateUsButton" }, new[] { "m_ConfigLanguageText", "LanguageButton" }, new[] { "m_LanguagePanelText", "LanguagePanel" },
+                new[] { "m_ProModeText", "ProModeButton" }, new[] { "m_DeadModeText", "NewModeButton" }, new[] { "m_UnlockProModeText", "UnlockProMode" },
+                new[] { "m_UnlockDeadModeText", "UnlockDeadMode" }, new[] { "m_AgainExitText", "UnshownCaptions" }, new[] { "m_MoreGamesText", "UnshownCaptions" } })
+                Set(captions, c[0], Label(c[0].Substring(2), Engine.AllObjects.First(o => o.name == c[1]).transform));
+            Set(captions, "m_PurchasesRestored", ((GameObject)Get(option, "m_PurchasesRestoredPanelText")).GetComponent<Text>());
 
             // Sign-in and leaderboard
             GameObject login = Obj("LoginRow", menu);
             Button("LoginButton", login.transform, Obj("Login", login.transform, typeof(GooglePlayLoginButton)).GetComponent<GooglePlayLoginButton>().Click);
+            Set(captions, "m_LoginText", Label("LoginText", login.transform.Find("LoginButton")));
 
             // The demo bullets fired behind the menu, once the logo has shown
             Guns(null);
@@ -103,7 +111,7 @@ namespace Example
             Components(canvas);
 
             Fill(Engine.AllObjects.ToArray());
-            foreach (GameObject g in new[] { panel, restored, languages.gameObject, (GameObject)Get(option, "m_ContactUsRoot") }) g.SetActive(false);
+            foreach (GameObject g in new[] { panel, restored, languages.gameObject, (GameObject)Get(option, "m_ContactUsRoot"), unshown }) g.SetActive(false);
         }
 
         /// <summary>The reusable components of 002_UnityEngine, each run by its test script.</summary>
@@ -128,7 +136,10 @@ namespace Example
             TanKate[] spinning = Enumerable.Range(0, 4).Select(i => Add<TanKate>("SpinningTanKate" + i, root)).ToArray();
             foreach (TanKate t in spinning) Set(t, "m_ChildTrans", Obj("Child", t.transform).transform);
             Set(Add<TanKateTset>("TanKateTset", root), "m_TanKateArray", spinning);
-            Add<BMFont>("BMFont", canvas);
+            BMFont font = Add<BMFont>("BMFont", canvas);
+            Fill(font.gameObject);
+            font.SetValue(123);
+            Replayer.Init();
         }
 
         static void Game()
@@ -144,6 +155,7 @@ namespace Example
 
             // Round screens
             RoundScreens(process, canvas);
+            Add<ScoreRage>("ScoreRage", canvas);
             Obj("GameText", canvas, typeof(Text), typeof(Outline), typeof(Shadow), typeof(GameText));
 
             ContinueCanvas cont = Obj("ContinueCanvas", canvas, typeof(ContinueCanvas)).GetComponent<ContinueCanvas>();
@@ -161,7 +173,7 @@ namespace Example
             Set(reset, "m_ChildRoot", resetRoot.gameObject);
             Button("ResetButton", resetRoot, reset.Reset);
             Button("ToMenuButton", resetRoot, reset.ToMenu);
-            Button("ShareButton", resetRoot, reset.Share);
+            Transform shareButton = Button("ShareButton", resetRoot, reset.Share).transform;
             Set(reset, "m_MoreGamesButton", Button("MoreGamesButton", resetRoot, reset.ShowMoreGames).gameObject);
             Set(reset, "m_NativeShare", Add<NativeShare>("NativeShare"));
             Set(process, "m_GameOverBG", Obj("GameOverBG", canvas, typeof(Image), typeof(GameOverBGManager)).GetComponent<GameOverBGManager>());
@@ -176,6 +188,8 @@ namespace Example
             Button("SharePanelShareButton", share.transform, share.Share);
             Button("SharePanelCloseButton", share.transform, share.Hide);
             Set(share, "m_InputField", Add<InputField>("ShareMessage", share.transform));
+            Set(share, "m_CoinTextOnShareButton", Obj("ShareCoinsHint", shareButton, typeof(Text), typeof(FirstShareCoins)));
+            ((GameObject)Get(share, "m_CoinTextOnShareButton")).GetComponent<Text>().text = "+200";
 
             // Skins
             BulletSelectButton select = Obj("BulletSelect", canvas, typeof(BulletSelectButton)).GetComponent<BulletSelectButton>();
@@ -195,6 +209,7 @@ namespace Example
             Set(confirm, "m_BulletNameText", Label("BulletName", selectPanel.transform));
             Set(confirm, "m_BuyWithMoneyButton", Button("BuyWithMoneyButton", selectPanel.transform, confirm.BuyWithMoneyButtonClick).gameObject);
             Set(confirm, "m_BuyWithMoneyButtonText", Label("BuyWithMoneyPrice", ((GameObject)Get(confirm, "m_BuyWithMoneyButton")).transform));
+            Set(Set(selectPanel.AddComponent<BulletSelectLanguageSet>(), "m_NameText", ((Text)Get(confirm, "m_BulletNameText")).gameObject), "m_UnitRectTrans", units.GetComponent<RectTransform>());
             BulletSelectTurnBack back = selectPanel.AddComponent<BulletSelectTurnBack>();
             Set(back, "m_BulletSelect", selectPanel);
             Button("BulletSelectTurnBackButton", selectPanel.transform, back.Click);
@@ -216,16 +231,22 @@ namespace Example
             GameObject adCoins = Button("ADCoinsButton", buyPanel.transform, shop.ShowADClick).gameObject;
             foreach (int i in new[] { 1, 2, 4, 8, 100 })
                 Set(Set(Obj("Price" + i, buyPanel.transform, typeof(Text), typeof(BuyPanelPriceShow)).GetComponent<BuyPanelPriceShow>(), "m_Index", i), "m_InterstitialBottom", removeAds);
+            Set(shop, "m_RemoveInterstitial", buyPanel.transform.Find("Price100").GetComponent<Text>());
             Obj("CoinCount", canvas, typeof(Text), typeof(CoinShow));
             GameScenePurchasesRestore restore = Obj("GameScenePurchasesRestore", canvas, typeof(GameScenePurchasesRestore)).GetComponent<GameScenePurchasesRestore>();
-            Button("GameRestoreButton", buyPanel.transform, restore.RestorePurchasesClick);
+            Button restoreButton = Button("GameRestoreButton", buyPanel.transform, restore.RestorePurchasesClick);
             GameObject restored = RestoredPanel(restore, canvas, "GameRestored", restore.ClosePurchasesRestoredPanel);
             Obj("EntryGiftButton", canvas, typeof(EntryGiftButton)).GetComponent<EntryGiftButton>().m_ADCoins = adCoins;
 
             // After a round
             RandomToyPanel toy = Obj("RandomToyPanel", canvas, typeof(RandomToyPanel)).GetComponent<RandomToyPanel>();
-            Button("BuyToyButton", toy.transform, toy.BuyTheToyClick);
-            Button("CloseToyButton", toy.transform, toy.CloseButtonClick);
+            Transform offer = Set(toy, "m_Root", Obj("ToyOffer", toy.transform)).transform.Find("ToyOffer");
+            Button buyToy = Button("BuyToyButton", offer, toy.BuyTheToyClick);
+            Button("CloseToyButton", offer, toy.CloseButtonClick);
+            GameLanguageSet captions = Add<GameLanguageSet>("GameLanguageSet", canvas);
+            Set(captions, "m_Store", Label("Store", ((GameObject)Get(buy, "m_BuyButton")).transform));
+            Set(captions, "m_GetANewToy", Label("GetANewToy", buyToy.transform));
+            Set(captions, "m_RestorePurchases", Label("RestorePurchases", restoreButton.transform));
             TimeGiftUI gift = Obj("TimeGiftUI", canvas, typeof(TimeGiftUI)).GetComponent<TimeGiftUI>();
             Set(gift, "m_LeftTimeShowAnim", Obj("LeftTime", gift.transform, typeof(LeftToRightShow)).GetComponent<LeftToRightShow>());
             Set(gift, "m_LeftTimeText", Label("LeftTimeText", ((Component)Get(gift, "m_LeftTimeShowAnim")).transform));
@@ -259,11 +280,12 @@ namespace Example
             Set(recHint, "m_RecTutorialObject", Obj("RecTutorialObject", recHint.transform));
             Set(recHint, "m_TutorialText", Label("RecTutorialText", ((GameObject)Get(recHint, "m_RecTutorialObject")).transform));
             Obj("MyEveryplayHudCamera", null, typeof(Camera), typeof(MyEveryplayHudCamera));
-            GameCenterScoreButton board = Obj("GameCenterScoreButton", canvas, typeof(GameCenterScoreButton)).GetComponent<GameCenterScoreButton>();
-            Button("LeaderboardButton", board.transform, board.Click);
+            Button boardButton = Button("LeaderboardButton", canvas, null);
+            GameCenterScoreButton board = boardButton.gameObject.AddComponent<GameCenterScoreButton>();
+            boardButton.onClick.AddListener(board.Click);
 
             Fill(Engine.AllObjects.ToArray());
-            foreach (GameObject g in new[] { selectPanel, buyPanel, restored, resetRoot.gameObject, (GameObject)Get(rules, "m_Root"), (GameObject)Get(recHint, "m_RecTutorialObject"), (GameObject)Get(unlock, "m_MaskRoot"), (GameObject)Get(rulesCanvas, "m_TutorialRoot") }) g.SetActive(false);
+            foreach (GameObject g in new[] { selectPanel, buyPanel, restored, resetRoot.gameObject, (GameObject)Get(rules, "m_Root"), (GameObject)Get(recHint, "m_RecTutorialObject"), (GameObject)Get(unlock, "m_MaskRoot"), (GameObject)Get(rulesCanvas, "m_TutorialRoot"), offer.gameObject }) g.SetActive(false);
         }
 
         static void Teach()
@@ -284,7 +306,8 @@ namespace Example
             Fill(Engine.AllObjects.ToArray());
         }
 
-        /// <summary>The pause button and menu (hidden), the score, the top score and the game-over panel.</summary>
+        /// <summary>The pause button and menu (hidden), the score, the top score, the score level, the combo number and the
+        /// game-over panel.</summary>
         static void RoundScreens(GameProcess process, Transform canvas)
         {
             Set(process, "m_PauseButton", Button("PauseButton", canvas, process.GamePause).gameObject);
@@ -296,6 +319,12 @@ namespace Example
             Set(Obj("ScoreShow", canvas, typeof(ScoreShow)).GetComponent<ScoreShow>(), "m_Text", Label("Score", canvas));
             Set(Obj("TopScore", canvas, typeof(TopScore)).GetComponent<TopScore>(), "m_Text", Label("TopScoreText", canvas));
             Obj("GameOverPanelBotton", canvas, typeof(GameOverPanelBotton));
+            PowerDataShow level = Add<PowerDataShow>("PowerDataShow", canvas);
+            Set(level, "m_Text", Label("ScoreLevel", level.transform));
+            ComboTimesUI combo = Set(Add<ComboTimesUI>("ComboTimesUI", canvas), "m_CanvasTrans", canvas);
+            ComboText comboText = Set(Add<ComboText>("ComboText", combo.transform), "colorArray", new[] { Color.white, Color.yellow, Color.green, Color.blue, Color.red, Color.gray });
+            foreach (string f in new[] { "m_Text", "m_TextShadow", "m_TextMask" }) Set(comboText, f, Label("Combo" + f.Substring(6), comboText.transform));
+            Set(combo, "m_ComboText", comboText);
         }
 
         /// <summary>The panel that answers a restore of purchases: a wait text, then the answer.</summary>

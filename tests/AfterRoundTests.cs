@@ -23,7 +23,7 @@ public class AfterRoundTests : GameFresh
         Assert.Equal(5 + 1800 + 9000, Archive.Coin);
         Do("click RemoveAdsButton");
         Assert.True(Archive.IsBuyInterstitialClean);
-        Assert.Contains("RemoveInterstitial: Interstitial removed", Screen);
+        Assert.Contains("Price100: Interstitial removed", Screen);
 
         Do("click ADCoinsButton");
         Assert.Equal(5 + 1800 + 9000 + 100, Archive.Coin);
@@ -55,13 +55,14 @@ public class AfterRoundTests : GameFresh
         ToResult();
         Do("wait 1");
         Assert.False(RandomToyPanel.Ins.Show());
+        Assert.Throws<ArgumentException>(() => Do("click BuyToyButton"));
 
         Archive.Coin = 30;
         Assert.True(RandomToyPanel.Ins.Show());
-        Do("click CloseToyButton");
         Do("wait 1");
         Do("click CloseToyButton");
         Do("wait 1");
+        Assert.Throws<ArgumentException>(() => Do("click CloseToyButton"));
         Assert.Equal(30, Archive.Coin);
     }
 

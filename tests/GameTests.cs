@@ -15,6 +15,7 @@ public class GameTests : GameFresh
         Assert.DoesNotContain("Tap to start", Screen);
         for (int i = 0; i < 30 && ComboData.Ins.ComboCount < 8; i++) Hit();
         Assert.True(ComboData.Ins.ComboCount >= 8);
+        Assert.Contains("Combo: " + ComboData.Ins.ComboCount, Screen);
         Do("wait 0.1");
         Assert.True(MapData.Ins.CurntTop >= top + 7);
         // Combos raise the score level; the second level charges the energy and doubles the score.
@@ -27,6 +28,7 @@ public class GameTests : GameFresh
         Assert.True(GameProcess.Ins.Score > score);
         Assert.Equal(0, (GameProcess.Ins.Score - score) % 2);
         Assert.Contains("Score: " + GameProcess.Ins.Score, Screen);
+        Assert.Contains("ScoreLevel: 2", Screen);
 
         // A miss ends the combo and releases the energy on the rows.
         int power = PowerData.Ins.Power;

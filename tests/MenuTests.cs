@@ -18,6 +18,9 @@ public class MenuTests : Fresh
         Assert.True(GameObject.Find("ProModeButton") != null);
         Assert.True(GameObject.Find("UnlockProMode") == null);
         Assert.True(GameObject.Find("UnlockDeadMode") != null);
+        Assert.DoesNotContain("UnlockProModeText", Screen);
+        Assert.Contains("UnlockDeadModeText", Screen);
+        Assert.DoesNotContain("PurchasesRestored", Screen);
         Assert.Equal(new TimeSpan(24, 0, 0), LocalNotification.Scheduled[1].Delay);
         Assert.Equal(new TimeSpan(72, 0, 0), LocalNotification.Scheduled[2].Delay);
         Assert.Equal("Cadeau gratuit disponible !", LocalNotification.Scheduled[1].Message);

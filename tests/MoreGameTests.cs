@@ -117,5 +117,8 @@ public class LeaderboardTests : GameFresh
         Do("wait 1");
         Do("click LeaderboardButton");
         Assert.Equal(1, Social.LeaderboardShown);
+        Hit();
+        Do("click LeaderboardButton");
+        Assert.Equal(1, Social.LeaderboardShown);
     }
 }

@@ -15,18 +15,19 @@ public class ShopTests : GameFresh
     [Fact]
     public void Job12_ChooseASkin_ConfirmEquipsAnOwnedSkinOrRandom()
     {
+        Application.systemLanguage = SystemLanguage.French;
         ReadyRound("StartButton", "BulletThatIHave0=33");
         Do("click BulletSelectButton");
         Assert.True(GameObject.Find("BulletSelectPanel") != null);
         ScrollTo(5);
-        Assert.Contains("BulletName: Hammer", Screen);
+        Assert.Contains("BulletName: " + TextCenter.Ins.Bullet[5], Screen);
         Do("click ConfirmButton");
         Assert.Equal(5, Archive.Bullet);
         Assert.True(GameObject.Find("BulletSelectPanel") == null);
 
         Do("click BulletSelectButton");
         ScrollTo(-1);
-        Assert.Contains("BulletName: Random", Screen);
+        Assert.Contains("BulletName: " + TextCenter.Ins.RandomBullet, Screen);
         Do("click ConfirmButton");
         Assert.Equal(9999, Archive.Bullet);
         NewRun();
