@@ -65,6 +65,22 @@ public class ShopTests : GameFresh
         Do("click ConfirmButton");
         Assert.Equal(3, Archive.Bullet);
     }
+
+    [Fact]
+    public void BuyASkinWithMoney_ARefusedReceiptLeavesItUnownedWhenThePanelChecksAgain()
+    {
+        Application.platform = RuntimePlatform.Android;
+        ReadyRound();
+        Do("click BulletSelectButton");
+        ScrollTo(3);
+        FakeStore.PayPurchases = true;
+        Do("click BuyWithMoneyButton");
+        ScrollTo(4);
+        ScrollTo(3);
+        Assert.False(Archive.BulletThatIHave[3]);
+        Do("click ConfirmButton");
+        Assert.Equal(0, Archive.Bullet);
+    }
 }
 
 public class GameRestoreTests : GameFresh

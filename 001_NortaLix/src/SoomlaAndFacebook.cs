@@ -84,18 +84,14 @@ public class SoomlaAndFacebook
     }
 
     /// <summary>
-    /// Takes the skins the store holds a receipt for into Archive, then lists those not owned.
+    /// Lists the skins that Archive does not record as owned. A store receipt alone grants nothing:
+    /// a skin is owned only once ProcessPurchase has granted it, or it was bought with coins or given.
     /// </summary>
     public void CheckAllBulletIsHave()
     {
         m_BulletThatIDidntHave.Clear();
         for (int i = 0; i < SoomlaMarketTools.BulletCount; i++)
         {
-            string productId = SoomlaMarketTools.GetBulletWithIndex(i).ProductId;
-            if (productId != string.Empty && IAPDemo.Ins.CheckSomthingHasBuy(productId))
-            {
-                Archive.GetBullet(i);
-            }
             if (!Archive.BulletThatIHave[i])
             {
                 m_BulletThatIDidntHave.Add(i);

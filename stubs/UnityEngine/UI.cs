@@ -139,6 +139,7 @@ namespace UnityEngine
                 if (!Scores.ContainsKey(board)) Scores[board] = new List<long>();
                 Scores[board].Add(score);
             }
+            Debug.Log("Score " + score + " reported to " + board + (ok ? "" : ": not signed in"));
             if (callback != null) callback(ok);
         }
         public static void ShowLeaderboardUI() { LeaderboardShown++; Debug.Log("Leaderboard shown"); }
