@@ -89,19 +89,21 @@ namespace Example
             foreach (SystemLanguage l in new[] { SystemLanguage.English, SystemLanguage.ChineseSimplified, SystemLanguage.ChineseTraditional, SystemLanguage.Japanese, SystemLanguage.French, SystemLanguage.German, SystemLanguage.Italian, SystemLanguage.Korean, SystemLanguage.Portuguese, SystemLanguage.Russian, SystemLanguage.Spanish })
                 Button("Language" + l, languages.transform, () => languages.LanguageButtonClick((int)l));
             languages.m_ButtonText = languages.GetComponentsInChildren<Button>(true).Select(b => Label("Text", b.transform, b.name.Substring(8))).ToArray();
+
+            // Sign-in and leaderboard
+            GameObject login = Obj("LoginRow", menu);
+            Button("LoginButton", login.transform, Obj("Login", login.transform, typeof(GooglePlayLoginButton)).GetComponent<GooglePlayLoginButton>().Click);
+
+            // Captions, each under what it labels
             MenuLanguageSet captions = Add<MenuLanguageSet>("MenuLanguageSet", menu);
             GameObject unshown = Obj("UnshownCaptions", captions.transform);
             foreach (string[] c in new[] { new[] { "m_Option", "OptionButton" }, new[] { "m_Sound", "SoundButton" }, new[] { "m_RestorePurchases", "RestorePurchasesButton" },
                 new[] { "m_RateUs", "RateUsButton" }, new[] { "m_ConfigLanguageText", "LanguageButton" }, new[] { "m_LanguagePanelText", "LanguagePanel" },
                 new[] { "m_ProModeText", "ProModeButton" }, new[] { "m_DeadModeText", "NewModeButton" }, new[] { "m_UnlockProModeText", "UnlockProMode" },
-                new[] { "m_UnlockDeadModeText", "UnlockDeadMode" }, new[] { "m_AgainExitText", "UnshownCaptions" }, new[] { "m_MoreGamesText", "UnshownCaptions" } })
+                new[] { "m_UnlockDeadModeText", "UnlockDeadMode" }, new[] { "m_AgainExitText", "UnshownCaptions" }, new[] { "m_MoreGamesText", "UnshownCaptions" },
+                new[] { "m_LoginText", "LoginButton" } })
                 Set(captions, c[0], Label(c[0].Substring(2), Engine.AllObjects.First(o => o.name == c[1]).transform));
             Set(captions, "m_PurchasesRestored", ((GameObject)Get(option, "m_PurchasesRestoredPanelText")).GetComponent<Text>());
-
-            // Sign-in and leaderboard
-            GameObject login = Obj("LoginRow", menu);
-            Button("LoginButton", login.transform, Obj("Login", login.transform, typeof(GooglePlayLoginButton)).GetComponent<GooglePlayLoginButton>().Click);
-            Set(captions, "m_LoginText", Label("LoginText", login.transform.Find("LoginButton")));
 
             // The demo bullets fired behind the menu, once the logo has shown
             Guns(null);
@@ -188,8 +190,9 @@ namespace Example
             Button("SharePanelShareButton", share.transform, share.Share);
             Button("SharePanelCloseButton", share.transform, share.Hide);
             Set(share, "m_InputField", Add<InputField>("ShareMessage", share.transform));
-            Set(share, "m_CoinTextOnShareButton", Obj("ShareCoinsHint", shareButton, typeof(Text), typeof(FirstShareCoins)));
-            ((GameObject)Get(share, "m_CoinTextOnShareButton")).GetComponent<Text>().text = "+200";
+            GameObject shareCoins = Obj("ShareCoinsHint", shareButton, typeof(Text), typeof(FirstShareCoins));
+            shareCoins.GetComponent<Text>().text = "+200";
+            Set(share, "m_CoinTextOnShareButton", shareCoins);
 
             // Skins
             BulletSelectButton select = Obj("BulletSelect", canvas, typeof(BulletSelectButton)).GetComponent<BulletSelectButton>();
@@ -240,7 +243,8 @@ namespace Example
 
             // After a round
             RandomToyPanel toy = Obj("RandomToyPanel", canvas, typeof(RandomToyPanel)).GetComponent<RandomToyPanel>();
-            Transform offer = Set(toy, "m_Root", Obj("ToyOffer", toy.transform)).transform.Find("ToyOffer");
+            Transform offer = Obj("ToyOffer", toy.transform).transform;
+            Set(toy, "m_Root", offer.gameObject);
             Button buyToy = Button("BuyToyButton", offer, toy.BuyTheToyClick);
             Button("CloseToyButton", offer, toy.CloseButtonClick);
             GameLanguageSet captions = Add<GameLanguageSet>("GameLanguageSet", canvas);
