@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -69,23 +70,33 @@ public class AfterRoundTests : GameFresh
     [Fact]
     public void Job16_FreeGift_ShowsTheTimeLeftThenOpensForCoins()
     {
-        ReadyRound("StartButton", "LastFreeGiftGetTime=" + DateTime.Now.AddMinutes(-3).ToString());
+        ReadyRound("StartButton", "LastFreeGiftGetTime=" + DateTime.Now.AddMinutes(-3).ToString(CultureInfo.InvariantCulture));
         Hit();
         ToResult();
         Do("wait 1");
         Assert.Contains("LeftTimeText: Free gift in 0 hour 6 minute", Screen);
 
         NewRun();
-        ReadyRound("StartButton", "LastFreeGiftGetTime=" + DateTime.Now.AddMinutes(-11).ToString());
+        ReadyRound("StartButton", "LastFreeGiftGetTime=" + DateTime.Now.AddMinutes(-11).ToString(CultureInfo.InvariantCulture));
         Hit();
         ToResult();
         Do("wait 1");
         Assert.Contains("FreeGift: Free gift!", Screen);
         int coins = Archive.Coin;
-        Do("click FreeGiftButton");
-        Do("wait 3");
-        Assert.InRange(Archive.Coin - coins, 200, 299);
-        Assert.Equal(1, Archive.FreeGiftGetCount);
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        try
+        {
+            // The gift is opened on an English device, which then switches to German.
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            Do("click FreeGiftButton");
+            Do("wait 3");
+            Assert.InRange(Archive.Coin - coins, 200, 299);
+            Assert.Equal(1, Archive.FreeGiftGetCount);
+            NewRun();
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            Assert.InRange(FreeGift.LeftTimeToNextGift.TotalMinutes, 29, 30);
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
     }
 
     [Fact]
@@ -93,7 +104,7 @@ public class AfterRoundTests : GameFresh
     {
         Archive.Load();
         Archive.FreeGiftGetCount = 2;
-        Archive.LastFreeGiftGetTime = DateTime.Now.ToString();
+        Archive.LastFreeGiftGetTime = DateTime.Now.ToString(CultureInfo.InvariantCulture);
         Assert.InRange(FreeGift.LeftTimeToNextGift.TotalMinutes, 59, 60);
         Archive.FreeGiftGetCount = 9;
         Assert.InRange(FreeGift.LeftTimeToNextGift.TotalHours, 11.9, 12);

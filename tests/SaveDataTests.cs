@@ -24,5 +24,21 @@ public class SaveDataTests : Fresh
         Assert.False(Archive.BulletThatIHave[32]);
         Assert.True(Archive.UnlockProMode);
         Assert.False(Archive.UnlockDeadMode);
+
+        // A write or a reset that comes before any read keeps what it sets and what it leaves.
+        NewRun();
+        Archive.Voice = false;
+        NewRun();
+        Assert.False(Archive.Voice);
+        NewRun();
+        Archive.ResetArchive();
+        Assert.False(Archive.BulletThatIHave[33]);
+        Archive.GetBullet(33);
+        Archive.ResetArchive();
+        Assert.False(Archive.BulletThatIHave[33]);
+        NewRun();
+        Assert.Equal(0, Archive.Coin);
+        Assert.False(Archive.Voice);
+        Assert.True(Archive.UnlockProMode);
     }
 }

@@ -1,10 +1,12 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Local save data on PlayerPrefs. A field at -1, null or empty means "not loaded yet", and the
-/// first read of any such property runs Load, which fills every field. Because -1 is the sentinel,
-/// a stored value must never be -1, or the next read reloads and overwrites it.
+/// first read of any such property, or a write that saves the whole archive, runs Load first,
+/// which fills every field. Because -1 is the sentinel, a stored value must never be -1, or the
+/// next read reloads and overwrites it.
 /// </summary>
 public static class Archive {
 	private static int _BestScore = -1;
@@ -83,6 +85,7 @@ public static class Archive {
 			return (bool)_Voice;
 		}
 		set {
+			if (_Voice == null) Load ();
 			_Voice = value;
 			Save ();
 		}
@@ -96,6 +99,7 @@ public static class Archive {
 			return _Bullet;
 		}
 		set {
+			if (_Bullet == -1) Load ();
 			_Bullet = value;
 			Save ();
 		}
@@ -164,6 +168,7 @@ public static class Archive {
 			return true;
 		}
 		set {
+			if (_HasWatchTeach == -1) Load ();
 			// Most flags are one-way. Setting false leaves the stored value unchanged and only
 			// re-saves.
 			if (value) {
@@ -180,6 +185,7 @@ public static class Archive {
 			return (bool)_IsBuyADClean;
 		}
 		set {
+			if (_IsBuyADClean == null) Load ();
 			_IsBuyADClean = value;
 			Save ();
 		}
@@ -192,6 +198,7 @@ public static class Archive {
 			return _CoinRebornCount;
 		}
 		set {
+			if (_CoinRebornCount == -1) Load ();
 			_CoinRebornCount = value;
 			Save ();
 		}
@@ -204,6 +211,7 @@ public static class Archive {
 			return _BulletBuyCount;
 		}
 		set {
+			if (_BulletBuyCount == -1) Load ();
 			_BulletBuyCount = value;
 			Save ();
 		}
@@ -216,6 +224,7 @@ public static class Archive {
 			return _IsBuyInterstitialClean == 1;
 		}
 		set {
+			if (_IsBuyInterstitialClean == -1) Load ();
 			if (value) {
 				_IsBuyInterstitialClean = 1;
 			}
@@ -230,6 +239,7 @@ public static class Archive {
 			return _HasWatchReborn == 1;
 		}
 		set {
+			if (_HasWatchReborn == -1) Load ();
 			if (value) {
 				_HasWatchReborn = 1;
 			}
@@ -244,6 +254,7 @@ public static class Archive {
 			return _HasWatchBulletSelectPanel == 1;
 		}
 		set {
+			if (_HasWatchBulletSelectPanel == -1) Load ();
 			if (value) {
 				_HasWatchBulletSelectPanel = 1;
 			}
@@ -258,6 +269,7 @@ public static class Archive {
 			return _HasSetLanguageByArea == 1;
 		}
 		set {
+			if (_HasSetLanguageByArea == -1) Load ();
 			if (value) {
 				_HasSetLanguageByArea = 1;
 			}
@@ -272,6 +284,7 @@ public static class Archive {
 			return _Language;
 		}
 		set {
+			if (_Language == -1) Load ();
 			_Language = value;
 			Save ();
 		}
@@ -292,6 +305,7 @@ public static class Archive {
 			return _CubeTutorial == 1;
 		}
 		set {
+			if (_CubeTutorial == -1) Load ();
 			// Unlike the one-way flags, this one can be cleared.
 			_CubeTutorial = value ? 1 : 0;
 			Save ();
@@ -305,6 +319,7 @@ public static class Archive {
 			return _LastFreeGiftGetTime;
 		}
 		set {
+			if (_LastFreeGiftGetTime == string.Empty) Load ();
 			_LastFreeGiftGetTime = value;
 			Save ();
 		}
@@ -317,6 +332,7 @@ public static class Archive {
 			return _FreeGiftGetCount;
 		}
 		set {
+			if (_FreeGiftGetCount == -1) Load ();
 			_FreeGiftGetCount = value;
 			Save ();
 		}
@@ -329,6 +345,7 @@ public static class Archive {
 			return _HasBuyEntryGift == 1;
 		}
 		set {
+			if (_HasBuyEntryGift == -1) Load ();
 			if (value) {
 				_HasBuyEntryGift = 1;
 			}
@@ -343,6 +360,7 @@ public static class Archive {
 			return _HasShowRecTutorial == 1;
 		}
 		set {
+			if (_HasShowRecTutorial == -1) Load ();
 			if (value) {
 				_HasShowRecTutorial = 1;
 			}
@@ -357,6 +375,7 @@ public static class Archive {
 			return _HasTrackFirstLaunch == 1;
 		}
 		set {
+			if (_HasTrackFirstLaunch == -1) Load ();
 			if (value) {
 				_HasTrackFirstLaunch = 1;
 			}
@@ -371,6 +390,7 @@ public static class Archive {
 			return _HasSetNotification == 1;
 		}
 		set {
+			if (_HasSetNotification == -1) Load ();
 			if (value) {
 				_HasSetNotification = 1;
 			}
@@ -385,6 +405,7 @@ public static class Archive {
 			return _UnlockProMode == 1;
 		}
 		set {
+			if (_UnlockProMode == -1) Load ();
 			if (value) {
 				_UnlockProMode = 1;
 			}
@@ -399,6 +420,7 @@ public static class Archive {
 			return _UnlockDeadMode == 1;
 		}
 		set {
+			if (_UnlockDeadMode == -1) Load ();
 			if (value) {
 				_UnlockDeadMode = 1;
 			}
@@ -413,10 +435,11 @@ public static class Archive {
 			// True after 5 shares, or within 24 hours of the last share. The default last-share
 			// time is DateTime.MinValue, so a player who has never shared only gets true once they
 			// reach 5 shares.
-			return _HasGetShareCoins >= 5 || (DateTime.Now - DateTime.Parse (_LastShareTime)).TotalHours < 24;
+			return _HasGetShareCoins >= 5 || (DateTime.Now - DateTime.Parse (_LastShareTime , CultureInfo.InvariantCulture)).TotalHours < 24;
 		}
 	}
 	public static void AddShareTimes () {
+		if (_HasGetShareCoins == -1) Load ();
 		_HasGetShareCoins++;
 		Save ();
 	}
@@ -428,6 +451,7 @@ public static class Archive {
 			return _LastShareTime;
 		}
 		set {
+			if (_LastShareTime == string.Empty) Load ();
 			_LastShareTime = value;
 			Save ();
 		}
@@ -459,7 +483,7 @@ public static class Archive {
 		// always give larger numbers.
 		_FirstLaunchTime = PlayerPrefs.GetInt ("FirstLaunchTime" , DateTime.Now.DayOfYear + DateTime.Now.Year * 1000);
 		_CubeTutorial = PlayerPrefs.GetInt ("CubeTutorial" , 0);
-		_LastFreeGiftGetTime = PlayerPrefs.GetString ("LastFreeGiftGetTime" , DateTime.Now.ToString ());
+		_LastFreeGiftGetTime = PlayerPrefs.GetString ("LastFreeGiftGetTime" , DateTime.Now.ToString (CultureInfo.InvariantCulture));
 		_FreeGiftGetCount = PlayerPrefs.GetInt ("FreeGiftGetCount" , 0);
 		_HasBuyEntryGift = PlayerPrefs.GetInt ("HasBuyEntryGift" , 0);
 		_HasShowRecTutorial = PlayerPrefs.GetInt ("HasShowRecTutorial" , 0);
@@ -470,7 +494,7 @@ public static class Archive {
 		// this mode unlocked.
 		_UnlockDeadMode = PlayerPrefs.GetInt ("UnlockDeadMode" , _BestScore > 300 ? 1 : 0);
 		_HasGetShareCoins = PlayerPrefs.GetInt ("HasGetShareCoins" , 0);
-		_LastShareTime = PlayerPrefs.GetString ("LastShareTime" , DateTime.MinValue.ToString ());
+		_LastShareTime = PlayerPrefs.GetString ("LastShareTime" , DateTime.MinValue.ToString (CultureInfo.InvariantCulture));
 		_NotBreakPlayTime = PlayerPrefs.GetInt ("NotBreakPlayTime" , 0);
 		_NotBreakPlayDay = PlayerPrefs.GetInt ("NotBreakPlayDay" , 0);
 		Save ();
@@ -518,12 +542,14 @@ public static class Archive {
 	/// Only the fields listed here are reset. The rest keep their values and are saved unchanged.
 	/// </summary>
 	public static void ResetArchive () {
+		if (_BestScore == -1) Load ();
 		_BestScore = 0;
 		_NewModeBestScore = 0;
 		_Bullet = 0;
 		_Coin = 0;
 		_int32_BulletThatIHave_0 = 1;
 		_int32_BulletThatIHave_1 = 0;
+		_BulletThatIHave = null;
 		_IsBuyADClean = false;
 		_CoinRebornCount = 0;
 		_BulletBuyCount = 0;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 public static class FreeGift
 {
@@ -16,7 +17,7 @@ public static class FreeGift
 
     public static TimeSpan TimeLengthFromLastGiftGet {
         get {
-            return DateTime.Now - DateTime.Parse(Archive.LastFreeGiftGetTime);
+            return DateTime.Now - DateTime.Parse(Archive.LastFreeGiftGetTime, CultureInfo.InvariantCulture);
         }
     }
 
@@ -62,7 +63,7 @@ public static class FreeGift
     public static float OpenGift() {
         float count = CurntGiftValue;
         Archive.FreeGiftGetCount++;
-        Archive.LastFreeGiftGetTime = DateTime.Now.ToString();
+        Archive.LastFreeGiftGetTime = DateTime.Now.ToString(CultureInfo.InvariantCulture);
         return count;
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using NortaLix;
 using UnityEngine;
 using UnityEngine.UI;
@@ -220,7 +221,7 @@ public class SharePanel : MonoBehaviour
                 if (!Archive.HasGetShareCoins)
                 {
                     CoinRage.Ins.Rage(200);
-                    Archive.LastShareTime = DateTime.Now.ToString();
+                    Archive.LastShareTime = DateTime.Now.ToString(CultureInfo.InvariantCulture);
                     Archive.AddShareTimes();
                 }
                 if (Archive.HasGetShareCoins && m_CoinTextOnShareButton != null)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using NortaLix;
 using UnityEngine;
 using UnityEngine.UI;
@@ -137,6 +138,6 @@ public class TimeGiftUI : MyBehavier
     public void OneH()
     {
         // Test helper: moves the last gift time back one hour to bring the next gift closer.
-        Archive.LastFreeGiftGetTime = (DateTime.Parse(Archive.LastFreeGiftGetTime) - new TimeSpan(1, 0, 0)).ToString();
+        Archive.LastFreeGiftGetTime = (DateTime.Parse(Archive.LastFreeGiftGetTime, CultureInfo.InvariantCulture) - new TimeSpan(1, 0, 0)).ToString(CultureInfo.InvariantCulture);
     }
 }
