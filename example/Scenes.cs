@@ -186,7 +186,11 @@ namespace Example
             Obj("DuanZiAtTop", canvas, typeof(DuanZiAtTop));
             Obj("ScreenShootCanvas", canvas, typeof(ScreenShootCanvas));
             Obj("ScreenShootManager", null, typeof(Camera), typeof(ScreenShootManager));
+            // The dim behind the share panel sits outside it, so it fades out after the panel has closed.
+            GameObject dim = Obj("SharePanelDim", canvas, typeof(Image), typeof(SharePanelBackground));
+            dim.GetComponent<Image>().enabled = false;
             SharePanel share = Obj("SharePanel", canvas, typeof(Image), typeof(SharePanel)).GetComponent<SharePanel>();
+            Set(share, "m_Background", dim.GetComponent<SharePanelBackground>());
             Button("SharePanelShareButton", share.transform, share.Share);
             Button("SharePanelCloseButton", share.transform, share.Hide);
             Set(share, "m_InputField", Add<InputField>("ShareMessage", share.transform));

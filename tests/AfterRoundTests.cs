@@ -164,6 +164,14 @@ public class AfterRoundTests : GameFresh
         Do("click SharePanelCloseButton");
         Do("wait 0.5");
         Assert.True(GameObject.Find("SharePanel") == null);
+        // Opened again while the dim behind it still fades out, the panel gets its dim back.
+        Do("click ShareButton");
+        Do("wait 0.5");
+        Do("click SharePanelCloseButton");
+        Do("wait 0.2");
+        Do("click ShareButton");
+        Do("wait 0.5");
+        Assert.True(GameObject.Find("SharePanelDim").GetComponent<UnityEngine.UI.Image>().enabled);
     }
 
     [Fact]

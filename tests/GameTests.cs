@@ -13,6 +13,7 @@ public class GameTests : GameFresh
         Hit();
         Assert.Equal(3, State);
         Assert.DoesNotContain("Tap to start", Screen);
+        Assert.True(MyGoogleAnalytics.Ins != null);
         for (int i = 0; i < 30 && ComboData.Ins.ComboCount < 8; i++) Hit();
         Assert.True(ComboData.Ins.ComboCount >= 8);
         Assert.Contains("Combo: " + ComboData.Ins.ComboCount, Screen);

@@ -13,6 +13,7 @@ public class MyGoogleAnalytics : MyBehavier {
 			return;
 		}
 		Ins = this;
+		DontDestroyOnLoad (gameObject);
 		HasInit = true;
 	}
 	void OnDestroy(){

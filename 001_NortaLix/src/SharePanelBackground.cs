@@ -30,23 +30,22 @@ public class SharePanelBackground : MonoBehaviour
 
     public void Show()
     {
-        // Only starts from fully hidden; a Show during a fade-out is ignored.
-        if (s_MainState != MainState.HIDE)
+        // Starts from hidden, or turns a fade-out back from the alpha it has reached.
+        if (s_MainState == MainState.SHOW || s_MainState == MainState.SHOW_ANIM)
             return;
         m_Image.enabled = true;
-        m_Image.color = VectorTool.SetAlpha(m_Image.color, 0);
+        s_MainRatio = s_MainState == MainState.HIDE_ANIM ? 1f - s_MainRatio : 0;
+        m_Image.color = VectorTool.SetAlpha(m_Image.color, s_MainRatio * 0.5f);
         s_MainState = MainState.SHOW_ANIM;
-        s_MainRatio = 0;
     }
 
     public void Hide()
     {
-        // Only starts from fully shown; a Hide during the fade-in is ignored, so the overlay can
-        // stay visible.
-        if (s_MainState != MainState.SHOW)
+        // Starts from shown, or turns a fade-in back from the alpha it has reached.
+        if (s_MainState == MainState.HIDE || s_MainState == MainState.HIDE_ANIM)
             return;
+        s_MainRatio = s_MainState == MainState.SHOW_ANIM ? 1f - s_MainRatio : 0;
         s_MainState = MainState.HIDE_ANIM;
-        s_MainRatio = 0;
     }
 
     private Transform _m_Transform;

@@ -52,8 +52,8 @@ public class TeachGameProcess : GameProcess
     public override bool IsGameReady { get { return s_GameState == 2 || s_GameState == 6; } }
 
     /// <summary>
-    /// Intentionally does nothing, because the tutorial moves from state 2 to play through the
-    /// listener instead.
+    /// Intentionally does nothing: the tutorial stays in its ready state (2), so the base start
+    /// (recording, toy hint, the top's descent) never runs in it.
     /// </summary>
     public override void GameStart() { }
 

@@ -21,10 +21,11 @@ public class TeachKeyboardInput : MonoBehaviour
         }
         if(TeachGameProcess.TeachIns.s_InOverState)
         {
-            // s_HasChange is never set, so holding "a" repeats the reset on every frame until the
-            // scene loads.
+            // s_HasChange keeps a held "a" from repeating the reset on every frame until the scene
+            // loads.
             if(!s_HasChange &&Input.GetKey("a"))
             {
+                s_HasChange = true;
                 GameProcess.Ins.GameReset();
                 BottomSpeedManager.Ins.Stop();
                 TeachText.Ins.Hide();
