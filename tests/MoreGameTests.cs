@@ -55,6 +55,13 @@ public class MoreGameTests : GameFresh
         Assert.Equal(0, InterstitialAd.Shown + Chartboost.InterstitialsShown + AppLovin.InterstitialsShown);
         MyAdsManager.Ins.ShowInterstitialAD(1, 0);
         Assert.Equal(1, InterstitialAd.Shown + Chartboost.InterstitialsShown + AppLovin.InterstitialsShown);
+
+        // With only AppLovin's interstitial at hand, its showing starts the points again too.
+        Example.Builder.Set(MyAdsManager.Ins, "interstitial", null);
+        ((System.Collections.Generic.HashSet<CBLocation>)typeof(Chartboost).GetField("s_Interstitials", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null)).Clear();
+        MyAdsManager.Ins.ShowInterstitialAD(5, 0);
+        MyAdsManager.Ins.ShowInterstitialAD(1, 0);
+        Assert.Equal(1, AppLovin.InterstitialsShown);
     }
 
     [Fact]
@@ -93,6 +100,12 @@ public class ComponentTests : Fresh
         Do("slide 300 500 800");
         Assert.NotEqual(0f, GameObject.Find("WheelScroll").GetComponent<ScrollUpDown>().Angle);
         Assert.Equal(Mathf.Repeat(GameObject.Find("WheelScroll").GetComponent<ScrollUpDown>().Angle, 360f), GameObject.Find("Wheel").GetComponent<TanKate>().ChildEulerAngles.z, 1);
+        // Turned while the game is paused, the wheel keeps a real angle after it is let go.
+        Time.timeScale = 0;
+        Do("slide 300 500 800");
+        Time.timeScale = 1;
+        Do("wait 0.1");
+        Assert.True(float.IsFinite(GameObject.Find("WheelScroll").GetComponent<ScrollUpDown>().Angle));
 
         BMFont number = GameObject.Find("BMFont").GetComponent<BMFont>();
         number.SetValue(123);

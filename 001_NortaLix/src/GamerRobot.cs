@@ -48,6 +48,7 @@ public class GamerRobot : MonoBehaviour {
 
 	#region ~~~~~~~~~~~~~~~ Methods ~~~~~~~~~~~~~~
 	public void StartWork () {
+		CancelInvoke("OutAIState");
 		Reset();
 		s_IsWorking = true;
 		s_IsAIState = true;

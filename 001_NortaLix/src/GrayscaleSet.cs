@@ -50,8 +50,9 @@ public class GrayscaleSet : MonoBehaviour {
 			if(speed >= VectorTool.Length(m_RatioTarget - m_Ratio))
 			{
 				m_Ratio = m_RatioTarget;
-				// Once the sweep ends, the image goes back to the default UI material and Update
-				// stops touching it.
+				// Once the sweep ends, the copy is released, the image goes back to the default UI
+				// material and Update stops touching it.
+				Destroy(m_Image.material);
 				m_Image.material = Graphic.defaultGraphicMaterial;
 			}else{
 				m_Ratio += speed;

@@ -51,6 +51,7 @@ public class MenuLanguageSet : MyBehavier {
 		m_RateUs.text = TextCenter.Ins.RateUs;
 		m_LanguagePanelText.text = TextCenter.Ins.Language;
 		m_ConfigLanguageText.text = TextCenter.Ins.Language;
+		m_MoreGamesText.text = TextCenter.Ins.MoreGames;
 		m_AgainExitText.text = TextCenter.Ins.AgainExit;
 		m_LoginText.text = TextCenter.Ins.Login;
 		m_ProModeText.text = TextCenter.Ins.ProMode;

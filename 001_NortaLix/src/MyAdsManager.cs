@@ -97,6 +97,7 @@ public class MyAdsManager : MonoBehaviour {
 				}else if(AppLovin.HasPreloadedInterstitial ()){
 					AppLovin.ShowInterstitial ();
 					AppLovin.PreloadInterstitial ();
+					showAdPoint = resetPoint;
 				}
 			}else{
 				if(interstitial != null && interstitial.IsLoaded()){
@@ -109,6 +110,7 @@ public class MyAdsManager : MonoBehaviour {
 				}else if(AppLovin.HasPreloadedInterstitial ()){
 					AppLovin.ShowInterstitial ();
 					AppLovin.PreloadInterstitial ();
+					showAdPoint = resetPoint;
 				}
 			}
 		}

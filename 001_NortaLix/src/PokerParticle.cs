@@ -8,7 +8,8 @@ public class PokerParticle : MyBehavier
 	
 	void Update()
 	{
-		// Each frame the particle start rotation follows the target's Z angle.
-		m_ParticleSystem.startRotation = m_TargetTrans.localEulerAngles.z;
+		// Each frame the particle start rotation follows the target's Z angle; start rotation is in
+		// radians.
+		m_ParticleSystem.startRotation = m_TargetTrans.localEulerAngles.z * Mathf.Deg2Rad;
 	}
 }

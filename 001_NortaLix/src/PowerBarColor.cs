@@ -85,9 +85,9 @@ public class PowerBarColor : MonoBehaviour
 		if(s_CurntRatio != s_TargetRatio)
 		{
 			float step = s_TargetRatio - s_CurntRatio;
-			// Closes 10x the gap per second with a floor of 0.001 per frame. Example: gap 0.5 at
-			// dt 0.02 gives a step of 0.1.
-			step = Mathf.Max(VectorTool.Length(step) * Time.deltaTime * 10f , 0.001f) * VectorTool.Normal(step);
+			// Closes 10x the gap per second with a floor of 0.001 per frame, never past the target.
+			// Example: gap 0.5 at dt 0.02 gives a step of 0.1.
+			step = Mathf.Min(Mathf.Max(VectorTool.Length(step) * Time.deltaTime * 10f , 0.001f), VectorTool.Length(step)) * VectorTool.Normal(step);
 			s_CurntRatio += step;
 		}
 

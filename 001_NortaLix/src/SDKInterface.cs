@@ -7,11 +7,12 @@ public class SDKInterface {
 	public const string STATISTIC_SCREENSHOT = "statistic.png";
 
 	/// <summary>
-	/// Polls every 0.05 seconds until the screenshot file appears. If the file is never written,
-	/// the coroutine never ends.
+	/// Polls every 0.05 seconds until the screenshot file appears; an older one is removed first.
+	/// If the file is never written, the coroutine never ends.
 	/// </summary>
 	public static IEnumerator ShareScreenShotToWeibo(int platform)
 	{
+        File.Delete(GetDefaultFilePath() + STATISTIC_SCREENSHOT);
         Application.CaptureScreenshot(STATISTIC_SCREENSHOT);
         while (!IsFileExist(STATISTIC_SCREENSHOT))
         {

@@ -5,7 +5,7 @@ using System;
 
 /// <summary>
 /// Jitters the local position around its start point, with the strength fading linearly to zero
-/// over the shake time.
+/// over the shake time, and puts it back there once the shake is over.
 /// </summary>
 public class CameraShake : MonoBehaviour
 {
@@ -78,6 +78,10 @@ public class CameraShake : MonoBehaviour
         if (s_IsInShakeState)
         {
             m_Trans_Shake();
+        }
+        else
+        {
+            m_Trans.localPosition = m_Origin;
         }
     }
 

@@ -18,8 +18,8 @@ public class PowerfulAttackLine : MonoBehaviour, PoolNode
 
     bool s_IsOn = false;
     /// <summary>
-    /// 2 means the flash has not run yet. It is decremented once, so only the first frame after
-    /// switching on uses FLASH_COLOR.
+    /// 2 means the flash has not run yet. It is set to 0 on the first frame after switching on, so
+    /// only that frame uses FLASH_COLOR.
     /// </summary>
     int s_LastIsOn = 2;
     float s_CurntAlpha = 0f;
@@ -79,7 +79,7 @@ public class PowerfulAttackLine : MonoBehaviour, PoolNode
             if (s_IsOn != (s_LastIsOn == 0))
             {
                 originColor = FLASH_COLOR;
-                s_LastIsOn--;
+                s_LastIsOn = 0;
             }
             // Alpha falls by 3 per second, from 1 to below 0 in about 0.33 s, which then switches
             // the line off.

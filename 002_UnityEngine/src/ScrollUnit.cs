@@ -32,7 +32,7 @@ public class ScrollUnit : MonoBehaviour
     {
         m_StartLocalPosition = m_Transform.localPosition;
 
-        // Subscribes with no unsubscribe, so m_UnitSelect must outlive this unit.
+        // Unsubscribed again in OnDestroy.
         m_UnitSelect.EVENT_OnHrizontalUnitIndexChanged += llone_OnUnitSelectTargetChanged;
 
         m_StartParent = m_Transform.parent;
@@ -42,6 +42,11 @@ public class ScrollUnit : MonoBehaviour
     {
         llone_ScaleUpdate();
         llone_PositionUpdate();
+    }
+
+    void OnDestroy()
+    {
+        m_UnitSelect.EVENT_OnHrizontalUnitIndexChanged -= llone_OnUnitSelectTargetChanged;
     }
 
     #endregion Game Function

@@ -42,6 +42,7 @@ public class ScrollUpDown : MonoBehaviour
 
     private bool s_IsInTouch; // 触控监听器的标识控制器，除了控制所在的函数被限制调用以外，还控制上下两个函数所作用的方向
     Vector2 m_LastInputPos; // 每帧更新的上一帧的输⼊量
+    Vector2 m_TouchPos; // the touch found inside the area
     float m_Angle; // 被这个类控制的物体的控制参数
     float m_LastAngle; // ⻆度的上⼀帧缓存
     float m_Speed; // 滚轮的旋转速度
@@ -64,6 +65,7 @@ public class ScrollUpDown : MonoBehaviour
             if (m_Rect_IsIn(t.position))
             {
                 isIn = true;
+                m_TouchPos = t.position;
                 break;
             }
         }
@@ -72,9 +74,8 @@ public class ScrollUpDown : MonoBehaviour
             if (!s_IsInTouch) // 上⼀帧没有触控，这⼀帧有触控
             {
                 m_Flywheel_Stop();
-                // The drag delta is read from mousePosition, not from the touch that was found
-                // inside the area.
-                m_LastInputPos = Input.mousePosition;
+                // The drag follows the touch that was found inside the area.
+                m_LastInputPos = m_TouchPos;
                 m_LastAngle = m_Angle;
             }
             else
@@ -92,7 +93,7 @@ public class ScrollUpDown : MonoBehaviour
         if (s_IsInTouch)
         {
             // A drag across the full rect height turns the wheel by 90 times m_InputRatio degrees.
-            float inputMove = (Input.mousePosition.ToV2() - m_LastInputPos).y / m_Rect_Height() * 90f * m_InputRatio;
+            float inputMove = (m_TouchPos - m_LastInputPos).y / m_Rect_Height() * 90f * m_InputRatio;
             if (m_IsClockwise) { inputMove *= -1f; }
             m_Angle += inputMove;
         }
@@ -102,14 +103,15 @@ public class ScrollUpDown : MonoBehaviour
             m_Flywheel_SpeedUpdate();
             
         }
-        m_LastInputPos = Input.mousePosition;
+        m_LastInputPos = m_TouchPos;
     }
 
     void l_SpeedBufferUpdate()
     {
         // Deg/frame is converted to deg/sec and scaled by 1/100, while l_AngleUpdate adds m_Speed
-        // per frame; the two units differ.
-        m_SpeedBuffer_Push((m_Angle - m_LastAngle) / Time.deltaTime / 100f);
+        // per frame; the two units differ. A frame where no time passed (time scale 0) gives no
+        // speed.
+        if (Time.deltaTime > 0f) m_SpeedBuffer_Push((m_Angle - m_LastAngle) / Time.deltaTime / 100f);
     }
 
     bool m_Rect_IsIn(Vector2 pos)
