@@ -104,12 +104,11 @@ public class CameraShake : MonoBehaviour
         // changes.
         if (m_CountDown.IfCountdownOverThenFlush)
         {
-            float shakeWidth = m_ShakeWidth * (1f - (Time.time - m_StartTime) / m_TimeLength);
             // Turning by 90 to 270 degrees keeps each new offset pointing roughly away from the
             // last one.
             float randomAngle = UnityEngine.Random.Range(Mathf.PI / 2f, Mathf.PI * 3f / 2f);
             m_LastOffset = VectorTool.VectorClockwiseRotate(m_LastOffset, randomAngle).normalized;
-            m_Trans.localPosition = m_Origin + VectorTool.ToV3(m_LastOffset) * shakeWidth;
+            m_Trans.localPosition = m_Origin + VectorTool.ToV3(m_LastOffset) * ShakeWidth;
         }
     }
     #endregion

@@ -78,11 +78,11 @@ public class ScrollUnit : MonoBehaviour
     {
         if (m_CurentScale != m_TargetScale)
         {
-            float normal = m_TargetScale - m_CurentScale;
+            float gap = m_TargetScale - m_CurentScale;
             // It snaps when the remaining gap fits within one frame's step. The snap threshold
             // uses a 1.5 factor while the step uses 3.5, so big gaps move fast and it settles
             // without overshoot.
-            if (normal.Length() <= Time.deltaTime * SCALE_ACC * (1f + (1f - 1f / (normal.Length() * 0.5f + 1f)) * 1.5f))
+            if (gap.Length() <= Time.deltaTime * SCALE_ACC * (1f + (1f - 1f / (gap.Length() * 0.5f + 1f)) * 1.5f))
             {
                 m_CurentScale = m_TargetScale;
             }
@@ -90,7 +90,7 @@ public class ScrollUnit : MonoBehaviour
             {
                 // Example: a gap of 1.5 gives a factor of 1 + (1 − 1/1.75) × 3.5 = 2.5, so the
                 // step is deltaTime × 12.5.
-                m_CurentScale += normal.Normal() * Time.deltaTime * SCALE_ACC * (1f + (1f - 1f / (normal.Length() * 0.5f + 1f)) * 3.5f);
+                m_CurentScale += gap.Normal() * Time.deltaTime * SCALE_ACC * (1f + (1f - 1f / (gap.Length() * 0.5f + 1f)) * 3.5f);
             }
         }
 

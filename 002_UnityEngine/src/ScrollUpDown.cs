@@ -161,9 +161,7 @@ public class ScrollUpDown : MonoBehaviour
         {
             totalSpeed += m_SpeedBuffer[i];
         }
-        // Divides by 5 rather than by the buffer length, so it must change if the buffer size
-        // does.
-        return totalSpeed / 5f;
+        return totalSpeed / m_SpeedBuffer.Length;
     }
     void m_SpeedBuffer_Clean()
     {

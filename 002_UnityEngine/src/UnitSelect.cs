@@ -46,7 +46,7 @@ public class UnitSelect : MonoBehaviour
             return;
         }
         // Normalized positions from this call can exceed 1 for high indexes.
-        SET_ScrollRectPosWithHorizontalNormalizedPosition((float)index / (float)m_UnitCount + 0.5f / (float)m_UnitCount);
+        SET_ScrollRectPosWithHorizontalNormalizedPosition((float)index / m_UnitCount + 0.5f / m_UnitCount);
     }
 
     public void SET_ScrollRectPosWithHorizontalNormalizedPosition(float position)
