@@ -116,7 +116,7 @@ namespace Example
             foreach (GameObject g in new[] { panel, restored, languages.gameObject, (GameObject)Get(option, "m_ContactUsRoot"), unshown }) g.SetActive(false);
         }
 
-        /// <summary>The reusable components of 002_UnityEngine, each run by its test script.</summary>
+        /// <summary>The reusable components, each run by its test script.</summary>
         static void Components(Transform canvas)
         {
             Transform root = Obj("Components", null).transform;
