@@ -38,7 +38,7 @@ public class Box : MonoBehaviour {
 				// The particle child is created on first access, parented with zero local offset
 				// and unit scale, and starts inactive. Each break activates it and ParticleHide
 				// turns it off 1.2 s later.
-				GameObject obj=(GameObject)Object.Instantiate(LineSpwan.Ins.m_BoxParticlePrefab);
+				GameObject obj=Object.Instantiate(LineSpwan.Ins.m_BoxParticlePrefab);
 				obj.transform.parent=m_Trans;
 				obj.transform.localEulerAngles=Vector3.zero;
 				obj.transform.localPosition=Vector3.zero;
@@ -436,7 +436,7 @@ public class Box : MonoBehaviour {
 			// reused through Show on later spawns.
 			if(m_Coin==null)
 			{
-				GameObject CoinObj=(GameObject)Object.Instantiate(LineSpwan.Ins.m_CoinPrefab,m_Trans.position+Vector3.zero.SetY(0.03f),m_Trans.rotation);
+				GameObject CoinObj=Object.Instantiate(LineSpwan.Ins.m_CoinPrefab,m_Trans.position+Vector3.zero.SetY(0.03f),m_Trans.rotation);
 				CoinObj.transform.parent=m_Trans;
 				m_Coin=CoinObj.GetComponent<Coin>();
 			}
@@ -448,7 +448,7 @@ public class Box : MonoBehaviour {
 		case 8://Bomb
 			if(m_Bomb==null)
 			{
-				GameObject BombObj=(GameObject)Object.Instantiate(LineSpwan.Ins.m_BmobPrefab,m_Trans.position+Vector3.zero.SetY(0.04f),m_Trans.rotation);
+				GameObject BombObj=Object.Instantiate(LineSpwan.Ins.m_BmobPrefab,m_Trans.position+Vector3.zero.SetY(0.04f),m_Trans.rotation);
 				BombObj.transform.parent=m_Trans;
 				m_Bomb=BombObj.GetComponent<Bomb>();
 				// The bomb pulses between its scale and 1.3× in 0.5 s ping-pong. Fireworks uses
@@ -463,7 +463,7 @@ public class Box : MonoBehaviour {
 		case 9://Fireworks
 			if(m_Fireworks==null)
 			{
-				GameObject FireObj=(GameObject)Object.Instantiate(LineSpwan.Ins.m_FireworksPrefab,m_Trans.position+Vector3.zero.SetY(0.06f),m_Trans.rotation);
+				GameObject FireObj=Object.Instantiate(LineSpwan.Ins.m_FireworksPrefab,m_Trans.position+Vector3.zero.SetY(0.06f),m_Trans.rotation);
 				FireObj.transform.parent=m_Trans;
 				m_Fireworks=FireObj.GetComponent<Fireworks>();
 				iTween.ScaleFrom(FireObj,iTween.Hash("scale",new Vector3(FireObj.transform.localScale.x*1.3f,FireObj.transform.localScale.y*1.3f,FireObj.transform.localScale.z*1.3f),"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.easeOutQuad));

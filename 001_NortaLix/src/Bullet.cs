@@ -52,7 +52,7 @@ public class Bullet : MonoBehaviour {
 	[SerializeField]
 	BulletEffect m_BulletEffect;
 
-	public NortaLix.VoidDelegate OnDeath;
+	public VoidDelegate OnDeath;
 	/// <summary>
 	/// Starts dead, so Update does nothing until Init.
 	/// </summary>
@@ -207,7 +207,7 @@ public class Bullet : MonoBehaviour {
 		m_RayStartPos=gunPos;
 		// The maximum arc is a random size from 0 to 0.1 with a random sign, giving a range of
 		// -0.1 to 0.1.
-		m_ArcMaxLength=0.1f*Random.Range(0f,1f)*(NortaLix.OtherTool.RandomSuccess(0.5f)?1:-1);
+		m_ArcMaxLength=0.1f*Random.Range(0f,1f)*(OtherTool.RandomSuccess(0.5f)?1:-1);
 	}
 	#region Meshes
 	const float HAMMER_MESH_SCALE=1f;

@@ -107,7 +107,7 @@ public class ExplosionMirrorManager : MonoBehaviour
         pos.x=Mathf.Lerp(m_LT.localPosition.x,m_RB.localPosition.x,UnityEngine.Random.Range(0f,1f));
         pos.y=Mathf.Lerp(m_LT.localPosition.y,m_RB.localPosition.y,UnityEngine.Random.Range(0f,1f));
 
-        GameObject newObject=GameObject.Instantiate(m_Prefab) as GameObject;
+        GameObject newObject=GameObject.Instantiate(m_Prefab);
         newObject.transform.parent=m_Transform;
         newObject.transform.localPosition=pos;
         newObject.transform.localEulerAngles=Vector3.zero;

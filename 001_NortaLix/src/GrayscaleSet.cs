@@ -46,7 +46,7 @@ public class GrayscaleSet : MonoBehaviour {
 		{
 			// Ratio rises one unit per second, so the sweep from bottom to top takes about one
 			// second.
-			float speed = Time.deltaTime * 1 /  1;
+			float speed = Time.deltaTime;
 			if(speed >= VectorTool.Length(m_RatioTarget - m_Ratio))
 			{
 				m_Ratio = m_RatioTarget;

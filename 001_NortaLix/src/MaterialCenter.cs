@@ -52,8 +52,8 @@ public class MaterialCenter : MonoBehaviour
     public Mesh RedFullMesh;
     #endregion
 
-    #region Red Full Mesh
-    [Header("Red Full Mesh")]
+    #region Normal Box Mesh
+    [Header("Normal Box Mesh")]
     public Mesh NormalBoxMesh;
     #endregion
 

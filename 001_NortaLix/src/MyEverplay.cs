@@ -48,12 +48,12 @@ public class MyEverplay {
         Debug.Log("############ is support " + Everyplay.IsRecordingSupported());
         if (enabled) {
             if (Everyplay.IsRecordingSupported()) {
-                UnityEngine.Debug.Log("Android recording enabled");
+                Debug.Log("Android recording enabled");
                 IsReady = true;
             }
         }
         else {
-            UnityEngine.Debug.Log("recording ready triggered but enabled is false");
+            Debug.Log("recording ready triggered but enabled is false");
         }
     }
 

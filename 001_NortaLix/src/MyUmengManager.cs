@@ -199,7 +199,7 @@ public class MyUmengManager : MonoBehaviour
         }
         else
         {
-            GA.FinishLevel("Level1");;
+            GA.FinishLevel("Level1");
             Analytics.Event("GameEnd");
         }
 

@@ -28,7 +28,7 @@ public class ScoreLevel {
 	public float CurntScoreLevelRatio {
 		// Progress within the current level. On level 1 with a count of 100 the ratio is 100/200 =
 		// 0.5, and level 2 with a count of 100 would give 60/160.
-		get{return (float)(mPowerCount - (CurntScoreLevel == 1 ? 0 : ScoreLevelLimit[CurntScoreLevel - 2])) / (float)(ScoreLevelLimit[CurntScoreLevel-1] - (CurntScoreLevel == 1 ? 0 : ScoreLevelLimit[CurntScoreLevel - 2]));}
+		get{return (float)(mPowerCount - (CurntScoreLevel == 1 ? 0 : ScoreLevelLimit[CurntScoreLevel - 2])) / (ScoreLevelLimit[CurntScoreLevel-1] - (CurntScoreLevel == 1 ? 0 : ScoreLevelLimit[CurntScoreLevel - 2]));}
 	}
 
 	public int CurntScoreLevel {get; set;}

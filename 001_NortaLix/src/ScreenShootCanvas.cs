@@ -63,13 +63,13 @@ public class ScreenShootCanvas : MyBehavier {
 		// The shadow offset turns with the image, so the shadow always falls toward the image's
 		// local down.
 		m_BulletImageShadow.effectDistance = (Vector2.up * -5f).VectorClockwiseRotate( _randomZ.ToPi());
-		// Language 10 and languages 40 and 6 show a random line at a smaller font size instead of
-		// the score-based title.
-		if(Archive.Language == 10){
+		// English and Chinese show a random line at a smaller font size instead of the score-based
+		// title.
+		if(Archive.Language == (int)SystemLanguage.English){
 			m_PowerName.fontSize = 30;
 			m_PowerName.text = DUAN_ZI.englishdz[ Random.Range( 0, DUAN_ZI.englishdz.Length ) ];
 			IsDZ=true;
-		} else if(Archive.Language == 40 || Archive.Language == 6 ){
+		} else if(Archive.Language == (int)SystemLanguage.ChineseSimplified || Archive.Language == (int)SystemLanguage.Chinese ){
 			m_PowerName.fontSize = 30;
 			m_PowerName.text = DUAN_ZI.chinesedz[ Random.Range( 0, DUAN_ZI.chinesedz.Length ) ];
 			IsDZ=true;

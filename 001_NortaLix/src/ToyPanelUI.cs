@@ -71,7 +71,7 @@ public class ToyPanelUI:MyBehavier {
 		s_GoButtonRatio=0;
 		s_GoButtonRatioTarget=0;
 		m_GoButton.transform.position=m_GoAnchor[1].transform.position;
-		Debug.Log(("m_GoButton.transform.position = m_GoAnchor[1].transform.position;  "+m_GoButton.transform.position+"  "+m_GoAnchor[1].transform.position));
+		Debug.Log("m_GoButton.transform.position = m_GoAnchor[1].transform.position;  "+m_GoButton.transform.position+"  "+m_GoAnchor[1].transform.position);
 		s_GoButtonRatio=0;
 		s_GoButtonRatioTarget=0;
 		s_MainState=1;
