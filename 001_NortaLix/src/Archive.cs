@@ -125,14 +125,14 @@ public static class Archive {
 				Load ();
 				_BulletThatIHave = new bool[62];
 				for (int i = 0 ; i < _BulletThatIHave.Length ; i++) {
-					int temp = 0;
+					int bit = 0;
 					if (i <= 30) {
-						temp = (_int32_BulletThatIHave_0 >> i) % 2;
+						bit = (_int32_BulletThatIHave_0 >> i) % 2;
 					}
 					else {
-						temp = (_int32_BulletThatIHave_1 >> (i - 31)) % 2;
+						bit = (_int32_BulletThatIHave_1 >> (i - 31)) % 2;
 					}
-					if (temp == 0) {
+					if (bit == 0) {
 						_BulletThatIHave [i] = false;
 					}
 					else {

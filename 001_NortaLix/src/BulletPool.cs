@@ -103,30 +103,30 @@ public class BulletPool : MonoBehaviour
     {
         // Upper bound is exclusive, so every index from 0 to BulletCount - 1 can come up,
         // including the family indexes.
-        int curntIndesx = Random.Range(0, SoomlaMarketTools.BulletCount);
-        if (curntIndesx == 8)
+        int curntIndex = Random.Range(0, SoomlaMarketTools.BulletCount);
+        if (curntIndex == 8)
         {
             GameObject curnt = Instantiate(m_AliensPrefab[Random.Range(0, m_AliensPrefab.Length)]);
             curnt.GetComponent<Bullet>().Init(speed, index, pos);
         }
-        else if (curntIndesx == 11)
+        else if (curntIndex == 11)
         {
             GameObject curnt = Instantiate(m_GhostsPrefab[Random.Range(0, m_GhostsPrefab.Length)]);
             curnt.GetComponent<Bullet>().Init(speed, index, pos);
         }
-        else if (curntIndesx == 15)
+        else if (curntIndex == 15)
         {
             GameObject curnt = Instantiate(m_IncantationPrefab[Random.Range(0, m_IncantationPrefab.Length)]);
             curnt.GetComponent<Bullet>().Init(speed, index, pos);
         }
-        else if (curntIndesx == 26)
+        else if (curntIndex == 26)
         {
             GameObject curnt = Instantiate(m_PokerPrefab[Random.Range(0, m_PokerPrefab.Length)]);
             curnt.GetComponent<Bullet>().Init(speed, index, pos);
         }
         else
         {
-            GameObject curnt = Instantiate(m_BullletPrefab[curntIndesx]);
+            GameObject curnt = Instantiate(m_BullletPrefab[curntIndex]);
             curnt.GetComponent<Bullet>().Init(speed, index, pos);
         }
     }

@@ -216,34 +216,34 @@ public class BuyPanelPriceShow : MonoBehaviour
 		{
 			// The price is shown only when the store returns a non-empty string; otherwise the
 			// scene text stays as the fallback.
-			string _Price = IAPDemo.Ins.CurrencyCodeAndPriceTwoLine("com.alnodex.cubicrage.coins_tier1");
-			if (_Price != string.Empty && _Price != null)
+			string price = IAPDemo.Ins.CurrencyCodeAndPriceTwoLine("com.alnodex.cubicrage.coins_tier1");
+			if (price != string.Empty && price != null)
 			{
-				m_Text.text = _Price;
+				m_Text.text = price;
 			}
 		}
 		else if (m_Index == 2)
 		{
-			string _Price = IAPDemo.Ins.CurrencyCodeAndPriceTwoLine("com.alnodex.cubicrage.coins_tier2");
-			if (_Price != string.Empty && _Price != null)
+			string price = IAPDemo.Ins.CurrencyCodeAndPriceTwoLine("com.alnodex.cubicrage.coins_tier2");
+			if (price != string.Empty && price != null)
 			{
-				m_Text.text = _Price;
+				m_Text.text = price;
 			}
 		}
 		else if (m_Index == 4)
 		{
-			string _Price = IAPDemo.Ins.CurrencyCodeAndPriceTwoLine("com.alnodex.cubicrage.coins_tier4");
-			if (_Price != string.Empty && _Price != null)
+			string price = IAPDemo.Ins.CurrencyCodeAndPriceTwoLine("com.alnodex.cubicrage.coins_tier4");
+			if (price != string.Empty && price != null)
 			{
-				m_Text.text = _Price;
+				m_Text.text = price;
 			}
 		}
 		else if (m_Index == 8)
 		{
-			string _Price = IAPDemo.Ins.CurrencyCodeAndPriceTwoLine("com.alnodex.cubicrage.coins_tier8");
-			if (_Price != string.Empty && _Price != null)
+			string price = IAPDemo.Ins.CurrencyCodeAndPriceTwoLine("com.alnodex.cubicrage.coins_tier8");
+			if (price != string.Empty && price != null)
 			{
-				m_Text.text = _Price;
+				m_Text.text = price;
 			}
 		}
 		else if (m_Index == 100)
@@ -252,10 +252,10 @@ public class BuyPanelPriceShow : MonoBehaviour
 			// the current value.
 			SoomlaAndFacebook.Ins.CheckHasBuyRemoveInterstitial();
 
-			string _Price = IAPDemo.Ins.CurrencyCodeAndPrice("com.alnodex.cubicrage.remove_ad");
-			if (_Price != string.Empty && _Price != null)
+			string price = IAPDemo.Ins.CurrencyCodeAndPrice("com.alnodex.cubicrage.remove_ad");
+			if (price != string.Empty && price != null)
 			{
-				m_Text.text = " " + TextCenter.Ins.RemoveInterstitialAds + " " + _Price;
+				m_Text.text = " " + TextCenter.Ins.RemoveInterstitialAds + " " + price;
 			}
 			else
 			{

@@ -114,12 +114,12 @@ public class CameraBackground : MonoBehaviour
 
 	void Update()
 	{
-		foreach (var _Sprite in m_TargetSprite)
+		foreach (var sprite in m_TargetSprite)
 		{
 			// The flash weight reaches full at a shake width of 1/300, about 0.0033.
 			// timeScale scales the index, which is held below the array length; at timeScale 0 it is
 			// always 0.
-			_Sprite.color = Color.Lerp(m_NormalColor, m_ShakeColor[Mathf.Min((int)(Random.Range(0, m_ShakeColor.Length) * Time.timeScale * 1.1f), m_ShakeColor.Length - 1)], Mathf.Min(CameraShakeBridge.Ins.ShakeWidth * 300, 1));
+			sprite.color = Color.Lerp(m_NormalColor, m_ShakeColor[Mathf.Min((int)(Random.Range(0, m_ShakeColor.Length) * Time.timeScale * 1.1f), m_ShakeColor.Length - 1)], Mathf.Min(CameraShakeBridge.Ins.ShakeWidth * 300, 1));
 		}
 	}
 }

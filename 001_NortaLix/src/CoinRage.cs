@@ -31,10 +31,10 @@ public class CoinRage : MyBehavier {
             // Pays about a tenth of what remains each frame, at least 1 and never more than what
             // is left. Example: 100 remaining pays 10, then 9, 8 and so on, ending with single
             // coins.
-            int temp = Mathf.Max(1, (int)(s_LastRoundCoinGet * 0.1f));
-            temp = Mathf.Min(s_LastRoundCoinGet, temp);
-            s_LastRoundCoinGet -= temp;
-            CoinData.Ins.FUNC_GetCoin(temp);
+            int coinCount = Mathf.Max(1, (int)(s_LastRoundCoinGet * 0.1f));
+            coinCount = Mathf.Min(s_LastRoundCoinGet, coinCount);
+            s_LastRoundCoinGet -= coinCount;
+            CoinData.Ins.FUNC_GetCoin(coinCount);
             m_CoinPool.EmitCoin(1);
             m_DoubleCoinsRageText.FlushText((s_CoinCount - s_LastRoundCoinGet).ToString());
         }

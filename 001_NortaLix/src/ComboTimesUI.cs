@@ -36,7 +36,7 @@ public class ComboTimesUI : MonoBehaviour {
             m_RectTransform.anchoredPosition3D = m_RectTransform.anchoredPosition3D.SetZ(0f);
         }
         
-        m_ComboText.TextSet(comboCount.ToString()).ColorSet(getColorIndex(comboCount));
+        m_ComboText.TextSet(comboCount.ToString()).ColorSet(GetColorIndex(comboCount));
         m_Animator.SetTrigger("ScaleShow");
     }
 
@@ -51,7 +51,7 @@ public class ComboTimesUI : MonoBehaviour {
     }
 
 
-    private int getColorIndex(int comboCount) {
+    private int GetColorIndex(int comboCount) {
         for (int i = 0; i < colorLimit.Length; i++)
             if (comboCount < colorLimit[i])
                 return i;

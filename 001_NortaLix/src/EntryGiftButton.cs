@@ -18,7 +18,7 @@ public class EntryGiftButton : MyBehavier
     /// Show and Hide change this model in place and reapply it, while SetWithModel replaces it. A
     /// new model starts hidden.
     /// </summary>
-    private EntryGiftButton_Model m = new EntryGiftButton_Model();
+    private EntryGiftButton_Model m_Model = new EntryGiftButton_Model();
 
     #endregion
 
@@ -35,17 +35,17 @@ public class EntryGiftButton : MyBehavier
 
     void Start()
     {
-        SetWithModel(m);
+        SetWithModel(m_Model);
     }
 
     #endregion
     #region Set
 
-    public void SetWithModel(EntryGiftButton_Model m)
+    public void SetWithModel(EntryGiftButton_Model model)
     {
-        this.m = m;
+        m_Model = model;
 
-        m_ObjectRoot.SetActive(m.IsShow);
+        m_ObjectRoot.SetActive(model.IsShow);
     }
 
     #endregion
@@ -53,13 +53,13 @@ public class EntryGiftButton : MyBehavier
 
     public void Show()
     {
-        m.IsShow = true;
-        SetWithModel(m);
+        m_Model.IsShow = true;
+        SetWithModel(m_Model);
     }
     public void Hide()
     {
-        m.IsShow = false;
-        SetWithModel(m);
+        m_Model.IsShow = false;
+        SetWithModel(m_Model);
     }
 
     #endregion

@@ -29,34 +29,34 @@ public static class FreeGift
 
     public static float CurntGiftValue {
         get {
-            float uu = 0f;
+            float giftValue = 0f;
             switch (Archive.FreeGiftGetCount)
             {
                 case 0:
-                    uu = 200 + UnityEngine.Random.Range(0, 100);
+                    giftValue = 200 + UnityEngine.Random.Range(0, 100);
                     break;
 
                 case 1:
-                    uu = 250 + UnityEngine.Random.Range(0, 100);
+                    giftValue = 250 + UnityEngine.Random.Range(0, 100);
                     break;
 
                 case 2:
-                    uu = 300 + UnityEngine.Random.Range(0, 100);
+                    giftValue = 300 + UnityEngine.Random.Range(0, 100);
                     break;
 
                 case 3:
-                    uu = 350 + UnityEngine.Random.Range(0, 100);
+                    giftValue = 350 + UnityEngine.Random.Range(0, 100);
                     break;
 
                 case 4:
-                    uu = 400 + UnityEngine.Random.Range(0, 100);
+                    giftValue = 400 + UnityEngine.Random.Range(0, 100);
                     break;
 
                 default:
-                    uu = 200 + UnityEngine.Random.Range(0, 300);
+                    giftValue = 200 + UnityEngine.Random.Range(0, 300);
                     break;
             }
-            return uu;
+            return giftValue;
         }
     }
 

@@ -223,13 +223,13 @@ public class IAPDemo : IStoreListener
 
     public bool Enable {
         get {
-            bool a = true;
+            bool isEnabled = true;
             if (m_Controller == null) {
-                a = false;
+                isEnabled = false;
                 this.Init();
             }
 
-            return a;
+            return isEnabled;
         }
     }
 

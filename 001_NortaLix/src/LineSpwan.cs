@@ -55,14 +55,14 @@ public class LineSpwan : MonoBehaviour
 		target.transform.localPosition = m_Bottom.GetLocalPosWithIndex(m_CurntLineIndex);
 
         //Init Data
-        int[] m_Nets = MonsterRoutineManager.Ins.GetNextArray();
+        int[] cells = MonsterRoutineManager.Ins.GetNextArray();
 
         // The data row is added before the rendering, and SetBoxState reads the same array.
-        MapData.Ins.AddLine(m_Nets);
+        MapData.Ins.AddLine(cells);
 
 
 		//Init Render
-        target.SetBoxState(m_Nets);
+        target.SetBoxState(cells);
 		
 		// The new row points back at the previously spawned row, so hits on it feed boxes into
 		// that older row.

@@ -85,8 +85,8 @@ public class MyAdsManager : MonoBehaviour {
         }
         showAdPoint += point;
         if (showAdPoint >= 5) {
-			int tmp = Random.Range(0, 100);
-			if(tmp < 10){
+			int roll = Random.Range(0, 100);
+			if(roll < 10){
 				if(Chartboost.hasInterstitial (CBLocation.Default)){
 					Chartboost.showInterstitial(CBLocation.Default);
 					showAdPoint = resetPoint;

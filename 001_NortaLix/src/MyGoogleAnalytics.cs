@@ -78,31 +78,31 @@ public class MyGoogleAnalytics : MyBehavier {
 	/// outside 1 to 4 logs nothing.
 	/// </summary>
 	public void CoinPackageBuy(int index){
-		string Currency = "USD";
+		string currency = "USD";
 		float localPrice = 0.99f;
 		switch (index) {
 		case 1:
-			m_GoogleAnalytics.LogTransaction("CoinTrans_001","400Coins",localPrice,0,0,Currency);
-			m_GoogleAnalytics.LogItem("CoinItem_001","400Coins","400Coins","VirtualCurrency",localPrice,1,Currency);
-			m_GoogleAnalytics.LogEvent ("Buy event", "Buy 400 coins", Currency+localPrice.ToString(), 1);
+			m_GoogleAnalytics.LogTransaction("CoinTrans_001","400Coins",localPrice,0,0,currency);
+			m_GoogleAnalytics.LogItem("CoinItem_001","400Coins","400Coins","VirtualCurrency",localPrice,1,currency);
+			m_GoogleAnalytics.LogEvent ("Buy event", "Buy 400 coins", currency+localPrice.ToString(), 1);
 			break;
 		case 2:
 			localPrice = 1.99f;
-			m_GoogleAnalytics.LogTransaction("CoinTrans_002","900Coins",localPrice,0,0,Currency);
-			m_GoogleAnalytics.LogItem("CoinItem_002","900Coins","900Coins","VirtualCurrency",localPrice,1,Currency);
-			m_GoogleAnalytics.LogEvent ("Buy event", "Buy 900 coins", Currency+localPrice.ToString(), 1);
+			m_GoogleAnalytics.LogTransaction("CoinTrans_002","900Coins",localPrice,0,0,currency);
+			m_GoogleAnalytics.LogItem("CoinItem_002","900Coins","900Coins","VirtualCurrency",localPrice,1,currency);
+			m_GoogleAnalytics.LogEvent ("Buy event", "Buy 900 coins", currency+localPrice.ToString(), 1);
 			break;
 		case 3:
 			localPrice = 3.99f;
-			m_GoogleAnalytics.LogTransaction("CoinTrans_003","2000Coins",localPrice,0,0,Currency);
-			m_GoogleAnalytics.LogItem("CoinItem_003","2000Coins","2000Coins","VirtualCurrency",localPrice,1,Currency);
-			m_GoogleAnalytics.LogEvent ("Buy event", "Buy 2000 coins", Currency+localPrice.ToString(), 1);
+			m_GoogleAnalytics.LogTransaction("CoinTrans_003","2000Coins",localPrice,0,0,currency);
+			m_GoogleAnalytics.LogItem("CoinItem_003","2000Coins","2000Coins","VirtualCurrency",localPrice,1,currency);
+			m_GoogleAnalytics.LogEvent ("Buy event", "Buy 2000 coins", currency+localPrice.ToString(), 1);
 			break;
 		case 4:
 			localPrice = 7.99f;
-			m_GoogleAnalytics.LogTransaction("CoinTrans_004","4500Coins",localPrice,0,0,Currency);
-			m_GoogleAnalytics.LogItem("CoinItem_004","4500Coins","4500Coins","VirtualCurrency",localPrice,1,Currency);
-			m_GoogleAnalytics.LogEvent ("Buy event", "Buy 4500 coins", Currency+localPrice.ToString(), 1);
+			m_GoogleAnalytics.LogTransaction("CoinTrans_004","4500Coins",localPrice,0,0,currency);
+			m_GoogleAnalytics.LogItem("CoinItem_004","4500Coins","4500Coins","VirtualCurrency",localPrice,1,currency);
+			m_GoogleAnalytics.LogEvent ("Buy event", "Buy 4500 coins", currency+localPrice.ToString(), 1);
 			break;
 		}
 	}

@@ -40,13 +40,13 @@ public class PhoneScreenInput : MonoBehaviour {
 		if (GameProcess.Ins.IsGameReady) {
 			// Four fingers all in the top fifth of the screen start the robot player.
 			if (Input.touchCount == 4) {
-				bool b = true;
+				bool allAtTop = true;
 				foreach (Touch t in Input.touches) {
 					if (t.position.y < Screen.height * .8f) {
-						b = false;
+						allAtTop = false;
 					}
 				}
-				if (b) {
+				if (allAtTop) {
 					GamerRobot.Ins.StartWork ();
 				}
 			}

@@ -25,7 +25,7 @@ public class PowerUp : MonoBehaviour {
     // Sets Y to 0.19 above the given point's Y; X and Z follow pos unchanged.
     m_Transform.position = pos + Vector3.zero.SetY(0.19f);
 
-    for(int ii = 0; ii < POWER_NODE_COUNT; ii++)
+    for(int i = 0; i < POWER_NODE_COUNT; i++)
       PowerNodePool.Show(m_Transform.position, m_pbc.TopPos); 
 
     if (Archive.Voice)

@@ -87,21 +87,21 @@ public class TeachGameProcess : GameProcess
 
     public bool InChange {get {return s_InChangeAnim; } }
     [ContextMenu("change to 1")]
-    void T1()
+    void ChangeToMode1()
     {
         ChangeMode(1);
 
     }
 
     [ContextMenu("change to 2")]
-    void T2()
+    void ChangeToMode2()
     {
         ChangeMode(2);
 
     }
 
     [ContextMenu("change to 3")]
-    void T3()
+    void ChangeToMode3()
     {
         ChangeMode(3);
     }

@@ -24,7 +24,7 @@ public class TeachLessonChange : MonoBehaviour
     /// <summary>
     /// Each read moves the lesson back, wrapping from 1 to 3.
     /// </summary>
-    int s_PreviewLesson 
+    int s_PreviousLesson 
     {
         get
         {
@@ -106,7 +106,7 @@ public class TeachLessonChange : MonoBehaviour
 
         int lessonRec = s_CurntLesson;
 
-        if(!TeachGameProcess.TeachIns.ChangeMode(s_PreviewLesson))
+        if(!TeachGameProcess.TeachIns.ChangeMode(s_PreviousLesson))
         {
             s_CurntLesson = lessonRec;
         }

@@ -135,7 +135,7 @@ public class TimeGiftUI : MyBehavier
         Hide();
     }
     [ContextMenu("1 h")]
-    public void OneH()
+    public void OneHourEarlier()
     {
         // Test helper: moves the last gift time back one hour to bring the next gift closer.
         Archive.LastFreeGiftGetTime = (DateTime.Parse(Archive.LastFreeGiftGetTime, CultureInfo.InvariantCulture) - new TimeSpan(1, 0, 0)).ToString(CultureInfo.InvariantCulture);

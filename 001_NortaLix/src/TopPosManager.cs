@@ -86,15 +86,15 @@ public class TopPosManager : MonoBehaviour
     {
         // The speed is proportional to the gap, scaled by 18.6 and then held between 0.01 and 0.8
         // units per second. A gap of 0.02 gives 0.372 per second.
-        float x = (m_TargetPos - m_CurntPos) * 18.6f;
-        x = Mathf.Clamp(VectorTool.Length(x), 0.01f, 0.8f) * VectorTool.Normal(x);
-        x *= Time.deltaTime;
+        float step = (m_TargetPos - m_CurntPos) * 18.6f;
+        step = Mathf.Clamp(VectorTool.Length(step), 0.01f, 0.8f) * VectorTool.Normal(step);
+        step *= Time.deltaTime;
         // Stops at the target instead of overshooting when the clamp floor is larger than the gap.
-        if (VectorTool.Length(x) > VectorTool.Length(m_TargetPos - m_CurntPos))
+        if (VectorTool.Length(step) > VectorTool.Length(m_TargetPos - m_CurntPos))
         {
-            x = VectorTool.Length(m_TargetPos - m_CurntPos) * VectorTool.Normal(x);
+            step = VectorTool.Length(m_TargetPos - m_CurntPos) * VectorTool.Normal(step);
         }
-        m_CurntPos += x;
+        m_CurntPos += step;
 
         m_Transform.position = Vector3.Lerp(m_Top.position, m_Bottom.position, m_CurntPos);
 
@@ -102,17 +102,17 @@ public class TopPosManager : MonoBehaviour
         // stop once it moves down or holds.
         if (m_CurntPos < s_LastPos && !s_LastFireworkWork)
         {
-            foreach (var VARIABLE in m_FireworkArray)
+            foreach (var firework in m_FireworkArray)
             {
-                VARIABLE.Play();
+                firework.Play();
             }
             s_LastFireworkWork = true;
         }
         else if (m_CurntPos >= s_LastPos && s_LastFireworkWork)
         {
-            foreach (var VARIABLE in m_FireworkArray)
+            foreach (var firework in m_FireworkArray)
             {
-                VARIABLE.Stop();
+                firework.Stop();
             }
             s_LastFireworkWork = false;
         }
